@@ -1,0 +1,9 @@
+namespace SELTEVIA.Util.Async
+{
+    /// <summary>
+    /// Namespace documentation class.
+    /// </summary>
+    internal class NamespaceDoc
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace SELTEVIA.Util.Collections
+{
+    /// <summary>
+    /// Namespace documentation class.
+    /// </summary>
+    internal class NamespaceDoc
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace SELTEVIA.Util.Conversion
+{
+    /// <summary>
+    /// Namespace documentation class.
+    /// </summary>
+    internal class NamespaceDoc
+    {
+    }
+}

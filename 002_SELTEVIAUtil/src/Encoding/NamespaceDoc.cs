@@ -1,0 +1,9 @@
+namespace SELTEVIA.Util.Encoding
+{
+    /// <summary>
+    /// Namespace documentation class.
+    /// </summary>
+    internal class NamespaceDoc
+    {
+    }
+}

@@ -1,0 +1,5 @@
+namespace SELTEVIA.Util.EventArgs
+{
+    internal class NamespaceDoc
+    {}
+}

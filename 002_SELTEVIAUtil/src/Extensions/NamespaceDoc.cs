@@ -1,0 +1,5 @@
+namespace SELTEVIA.Util.Extensions
+{
+    internal class NamespaceDoc
+    {}
+}

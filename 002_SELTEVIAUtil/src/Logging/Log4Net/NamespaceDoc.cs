@@ -1,0 +1,5 @@
+namespace SELTEVIA.Util.Logging.Log4Net
+{
+    internal class NamespaceDoc
+    {}
+}

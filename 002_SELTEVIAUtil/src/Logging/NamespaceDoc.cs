@@ -1,0 +1,5 @@
+namespace SELTEVIA.Util.Logging
+{
+    internal class NamespaceDoc
+    {}
+}

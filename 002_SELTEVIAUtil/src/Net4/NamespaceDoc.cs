@@ -1,0 +1,5 @@
+namespace SELTEVIA.Util.Net4
+{
+    internal class NamespaceDoc
+    {}
+}

@@ -1,0 +1,9 @@
+namespace Dorrevia.HRV.Driver.CCM
+{
+	/// <summary>
+	/// The documentation for the namespace.
+	/// </summary>
+	internal class NamespaceDoc
+	{
+	}
+}

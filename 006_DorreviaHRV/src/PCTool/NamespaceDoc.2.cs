@@ -1,0 +1,9 @@
+namespace Dorrevia.HRV.PCTool
+{
+    /// <summary>
+    /// General Dorrevia HRV PC Tool classes and support.
+    /// </summary>
+    class NamespaceDoc
+    {
+    }
+}

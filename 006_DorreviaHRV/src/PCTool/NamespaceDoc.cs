@@ -1,0 +1,6 @@
+namespace Dorrevia.HRV.PCTool
+{
+    internal class NamespaceDoc
+    {
+    }
+}
