@@ -235,13 +235,15 @@ namespace Dorrevia.HRV.Driver
             SetGetRequestCommandData setGetRequestCommandData = new SetGetRequestCommandData(0);
 
             dummyCommChannel.Open();
-            setGetRequestCommandData.Get(17, ParameterDataType.UInt8);  // Division ID
-            setGetRequestCommandData.Get(18, ParameterDataType.UInt8);  // Brand ID
-            setGetRequestCommandData.Get(19, ParameterDataType.UInt16); // Product ID
+            setGetRequestCommandData.Get(17, ParameterDataType.BYTE);  // Division ID
+            setGetRequestCommandData.Get(18, ParameterDataType.BYTE);  // Brand ID
+            setGetRequestCommandData.Get(19, ParameterDataType.WORD); // Product ID
 
             AppLayerPDU txAppLayerPDU = AppLayerPDU.Write(commChannelWriter, setGetRequestCommandData);
             Byte[] buffer = dummyCommChannel.GetWriteBuffer();
-            udpClient.Send(buffer, buffer.Length, new IPEndPoint(IPAddress.Broadcast, 30045));
+            // The exe's config may name the address to ask (e.g. one unit's); without it every unit on the LAN is asked.
+            String discoveryAddress = System.Configuration.ConfigurationManager.AppSettings["DiscoveryAddress"];
+            udpClient.Send(buffer, buffer.Length, new IPEndPoint(String.IsNullOrEmpty(discoveryAddress) ? IPAddress.Broadcast : IPAddress.Parse(discoveryAddress), 30045));
             return txAppLayerPDU;
          }
       }

@@ -532,7 +532,7 @@ namespace HRVPCToolApp
 
                     // The diagnostic label is shown only when the device is addressed over the
                     // DiagnosticBus type.
-                    lblDiagnoseMode.Visible = DeviceMgr.Current.DeviceInfo.DeviceAddress.Type == DeviceAddressType.DiagnosticBus;
+                    lblDiagnoseMode.Visible = DeviceMgr.Current.DeviceInfo.DeviceAddress.Type == DeviceAddressType.FilePath;
 
                     // Tabs are rebuilt for the newly selected device after the waiting dialog has
                     // been handled.

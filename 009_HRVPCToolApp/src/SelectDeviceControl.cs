@@ -14,6 +14,7 @@ using SELTEVIA.Util.Async;
 using SELTEVIA.UtilUI.Message;
 using Dorrevia.HRV.Resources;
 using HRVPCToolApp.DeviceButler;
+using strings = Dorrevia.HRV.Resources.strings;
 namespace HRVPCToolApp
 {
     public partial class SelectDeviceControl : DialogControl
@@ -50,7 +51,7 @@ namespace HRVPCToolApp
                         }
                         break;
 
-                    case DeviceAddressType.Ethernet:
+                    case DeviceAddressType.IPAddress:
                         if (deviceInfo.HasAlarm)
                         {
                             ImageKey = "ETHERNET_ALARM";
@@ -61,7 +62,7 @@ namespace HRVPCToolApp
                         }
                         break;
 
-                    case DeviceAddressType.File:
+                    case DeviceAddressType.FilePath:
                         ImageKey = "DEMO";
                         break;
                 }
@@ -109,11 +110,11 @@ namespace HRVPCToolApp
             ImageList imageList = new ImageList();
             imageList.ColorDepth = ColorDepth.Depth32Bit;
             imageList.ImageSize = new Size(42, 42);
-            Bitmap bmpUSB = ImageMgr.GetInstance().GetHRVImage(HRVImages.USB_42);
-            Bitmap bmpETHERNET = ImageMgr.GetInstance().GetHRVImage(HRVImages.Ethernet_42);
-            Bitmap bmpUSBAlarm = ImageMgr.GetInstance().GetHRVImage(HRVImages.USB_Alarm_42);
-            Bitmap bmpETHERNETAlarm = ImageMgr.GetInstance().GetHRVImage(HRVImages.Ethernet_Alarm_42);
-            Bitmap bmpDemo = ImageMgr.GetInstance().GetHRVImage(HRVImages.Warning_24);
+            Bitmap bmpUSB = ImageMgr.GetInstance().GetHRVImage(HRVImages.SystemUSB);
+            Bitmap bmpETHERNET = ImageMgr.GetInstance().GetHRVImage(HRVImages.SystemEthernet);
+            Bitmap bmpUSBAlarm = ImageMgr.GetInstance().GetHRVImage(HRVImages.SystemUSBWithAlarm);
+            Bitmap bmpETHERNETAlarm = ImageMgr.GetInstance().GetHRVImage(HRVImages.SystemEthernetWithAlarm);
+            Bitmap bmpDemo = Dorrevia.HRV.PCToolUI.Properties.Resources.warning;
 
             imageList.Images.Add("USB", bmpUSB);
             imageList.Images.Add("ETHERNET", bmpETHERNET);
@@ -185,7 +186,7 @@ namespace HRVPCToolApp
                     return (t.CCMSerialNumber == t_selectedDevice.CCMSerialNumber);
                 });
 
-            if (t_selectedDevice.UnitID == UnitID.AUR)
+            if (t_selectedDevice.UnitID == UnitID.w1Old)
             {
                 if (foundHrvUnit == null)//HrvUnitType var felt ID og detekteret enhed ikke magen til, skal Enhedstype vælges.
                 {
@@ -193,7 +194,7 @@ namespace HRVPCToolApp
                         return;
                 }
             }
-            else if (t_selectedDevice.UnitID == UnitID.CA30r)
+            else if (t_selectedDevice.UnitID == UnitID.w2a2Unspecified)
             {
                 if (foundHrvUnit == null)//HrvUnitType var felt ID og detekteret enhed ikke magen til, skal Enhedstype vælges.
                 {

@@ -14,6 +14,7 @@ using Dorrevia.HRV.Driver.Data;
 using Dorrevia.HRV.PCTool;
 using Dorrevia.HRV.PCToolUI;
 using Dorrevia.HRV.Resources;
+using strings = Dorrevia.HRV.Resources.strings;
 
 
 namespace HRVPCToolApp
@@ -49,7 +50,7 @@ namespace HRVPCToolApp
 
             // The same HRV350-or-HRV400 test is repeated in both click handlers; if they diverge,
             // a button's label no longer matches the value it stores.
-            if (deviceInfo.UnitID == UnitID.HRV350 || deviceInfo.UnitID == UnitID.HRV400)
+            if (deviceInfo.UnitID == UnitID.w1Old || deviceInfo.UnitID == UnitID.w1New)
             {
                 lblHeader.Text = strings.Common.SelectUnitType_Header_w1;
                 btn1.Text = strings.Common.SelectUnitType_Btn1_w1;
@@ -107,25 +108,25 @@ namespace HRVPCToolApp
         {
             // For example, a device reported as HRV400 makes this button store HRV350; any other
             // UnitID stores ANCILLARY_2.
-            if (m_deviceInfo.UnitID == UnitID.HRV350 || m_deviceInfo.UnitID == UnitID.HRV400)
+            if (m_deviceInfo.UnitID == UnitID.w1Old || m_deviceInfo.UnitID == UnitID.w1New)
             {
-                Store(UnitID.HRV350);
+                Store(UnitID.w1Old);
             }
             else
             {
-                Store(UnitID.ANCILLARY_2);
+                Store(UnitID.w2);
             }
         }
 
         private void btn2_Click(object sender, EventArgs e)
         {
-            if (m_deviceInfo.UnitID == UnitID.HRV350 || m_deviceInfo.UnitID == UnitID.HRV400)
+            if (m_deviceInfo.UnitID == UnitID.w1Old || m_deviceInfo.UnitID == UnitID.w1New)
             {
-                Store(UnitID.HRV400);
+                Store(UnitID.w1New);
             }
             else
             {
-                Store(UnitID.ANCILLARY_3);
+                Store(UnitID.a2);
             }
         }
 

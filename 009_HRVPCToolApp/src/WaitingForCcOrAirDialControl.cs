@@ -114,8 +114,8 @@ namespace HRVPCToolApp
         {
             // Either connection is enough. A YES already present on the other point also passes,
             // because both are read on every call.
-            if (DeviceMgr.Current.SystemStatus.AirDialConnected.Value == YesNoStatus.YES ||
-                DeviceMgr.Current.SystemStatus.CcConnected.Value == YesNoStatus.YES)
+            if (DeviceMgr.Current.SystemStatus.AirDialConnected.Value == YesNoStatus.Yes ||
+                DeviceMgr.Current.SystemStatus.CcConnected.Value == YesNoStatus.Yes)
             {
                 // Closing the guide makes its pending ShowDialog call return, and the button
                 // handler then clears the field.

@@ -70,7 +70,11 @@ namespace SELTEVIA.Util.Configuration
             m_applicationFolder = applicationFolder;
             m_companyAndApplicationFolder = System.IO.Path.Combine(m_companyFolder, m_applicationFolder);
 
-            CheckCommonApplicationDataDirectory();
+            // Folder access rules are a Windows feature; elsewhere the folders are created when first written.
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+            {
+                CheckCommonApplicationDataDirectory();
+            }
 
             m_isCompanyAndApplicationFolderSet = true;
         }

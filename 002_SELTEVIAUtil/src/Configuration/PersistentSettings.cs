@@ -348,6 +348,23 @@ namespace SELTEVIA.Util.Configuration
             return defaultValue;
         }
 
+
+        /// <summary>
+        /// Stores the value of a setting in memory; call Save or TrySave to write it to file FullPath.
+        /// </summary>
+        protected void Set<T>(string name, T value)
+        {
+            if (name == null)
+            {
+                throw new ArgumentNullException("name");
+            }
+
+            lock (m_syncRoot)
+            {
+                m_settings[name] = value;
+            }
+        }
+
         #endregion
         
         #region Private Methods

@@ -11,5 +11,8 @@ namespace Dorrevia.HRV.Driver.CCM
 
         /// <summary>Read and write permission</summary>
         Writeable = 2,
+
+        /// <summary>A setting the program writes within its limits; includes write permission</summary>
+        Threshold = 4 | Writeable,
     }
 }

@@ -53,6 +53,18 @@ namespace Dorrevia.HRV.Driver.Data
 
     #endregion
 
+    #region Program enum
+
+    /// <summary>
+    /// The unit's numbered run programs; the driver writes program 6 when the week program is chosen.
+    /// </summary>
+    public enum Program
+    {
+        Program_Week = 6,
+    }
+
+    #endregion
+
     #region RunMode enum
 
     /// <summary> Unit run modes</summary>

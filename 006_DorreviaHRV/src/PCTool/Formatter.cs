@@ -15,12 +15,12 @@ namespace Dorrevia.HRV.PCTool
             {
                 case UnitID.None:
                     return Common.UnitID_None;
-                case UnitID.w1:
-                case UnitID.w2:
+                case UnitID.w1Old:
+                case UnitID.w1New:
                     return Common.UnitID_w1;
-                case UnitID.w4DK:
-                case UnitID.w4FI:
-                case UnitID.w4SE:
+                case UnitID.w2a2Unspecified:
+                case UnitID.a2:
+                case UnitID.w2:
                     return Common.UnitID_w2a2;
                 case UnitID.a3:
                     return Common.UnitID_a3;
@@ -97,9 +97,9 @@ namespace Dorrevia.HRV.PCTool
             {
                 switch (status)
                 {
-                    case OnOffStatus.Open_On:
+                    case OnOffStatus.On:
                         return DataPoint.Value_On;
-                    case OnOffStatus.Closed_Off:
+                    case OnOffStatus.Off:
                         return DataPoint.Value_Off;
                 }
             }
@@ -111,11 +111,11 @@ namespace Dorrevia.HRV.PCTool
         {
             switch (dataPoint.Unit)
             {
-                case DataPointUnit.Temperature:
+                case DataPointUnit.Celsius:
                     return TemperatureValueToString(dataPoint.IsValid, dataPoint.Value);
                 case DataPointUnit.Percent:
                     return PercentValueToString(dataPoint.IsValid, dataPoint.Value);
-                case DataPointUnit.RPM:
+                case DataPointUnit.Rpm:
                     return RpmValueToString(dataPoint.IsValid, dataPoint.Value);
                 case DataPointUnit.Hours:
                     return HoursValueToString(dataPoint.IsValid, dataPoint.Value);
@@ -130,11 +130,11 @@ namespace Dorrevia.HRV.PCTool
         {
             switch (dataPoint.Unit)
             {
-                case DataPointUnit.Temperature:
+                case DataPointUnit.Celsius:
                     return TemperatureValueToString(dataPoint.IsValid, dataPoint.Value);
                 case DataPointUnit.Percent:
                     return PercentValueToString(dataPoint.IsValid, dataPoint.Value);
-                case DataPointUnit.RPM:
+                case DataPointUnit.Rpm:
                     return RpmValueToString(dataPoint.IsValid, dataPoint.Value);
                 case DataPointUnit.Hours:
                     return HoursValueToString(dataPoint.IsValid, dataPoint.Value);
@@ -149,11 +149,11 @@ namespace Dorrevia.HRV.PCTool
         {
             switch (dataPoint.Unit)
             {
-                case DataPointUnit.Temperature:
+                case DataPointUnit.Celsius:
                     return TemperatureValueToString(dataPoint.IsValid, dataPoint.Value);
                 case DataPointUnit.Percent:
                     return PercentValueToString(dataPoint.IsValid, dataPoint.Value);
-                case DataPointUnit.RPM:
+                case DataPointUnit.Rpm:
                     return RpmValueToString(dataPoint.IsValid, dataPoint.Value);
                 case DataPointUnit.Hours:
                     return HoursValueToString(dataPoint.IsValid, dataPoint.Value);
@@ -170,7 +170,7 @@ namespace Dorrevia.HRV.PCTool
             {
                 switch (dataPoint.Value)
                 {
-                    case RunMode.DemandControl:
+                    case RunMode.Demand:
                         return DataPoint.Value_RunModeDemand;
                     case RunMode.Manual:
                         return DataPoint.Value_RunModeManual;

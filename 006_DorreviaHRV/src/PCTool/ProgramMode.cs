@@ -1,7 +1,6 @@
 using System;
 using System.Configuration;
 using SELTEVIA.Util.Logging;
-using SELTEVIA.Util.Reflection;
 
 namespace Dorrevia.HRV.PCTool
 {

@@ -16,6 +16,7 @@ using System.Windows.Forms;
 using Dorrevia.HRV.Driver.Data;
 using Dorrevia.HRV.PCTool;
 using Dorrevia.HRV.Resources;
+using strings = Dorrevia.HRV.Resources.strings;
 
 namespace Dorrevia.HRV.PCToolUI.Advanced
 {
@@ -245,27 +246,27 @@ namespace Dorrevia.HRV.PCToolUI.Advanced
             switch (iconIndex)
             {
                 case INDEX_BOOST:
-                    hrv = HRVImages.AdvancedBurstIcon;
+                    hrv = HRVImages.AdvancedBoost;
                     text = m_textBoost;
                     break;
                 case INDEX_ALARM_LOG:
-                    hrv = HRVImages.AdvancedAlarmLogIcon;
+                    hrv = HRVImages.AdvancedAlarmLog;
                     text = m_textAlarmLog;
                     break;
                 case INDEX_BYPASS:
-                    hrv = HRVImages.AdvancedBypassIcon;
+                    hrv = HRVImages.AdvancedAutoBypass;
                     text = m_textBypass;
                     break;
                 case INDEX_COOLING:
-                    hrv = HRVImages.AdvancedCoolingIcon;
+                    hrv = HRVImages.AdvancedCooling;
                     text = m_textCooling;
                     break;
                 case INDEX_DIAGNOSTICS:
-                    hrv = HRVImages.AdvancedDiagnosticsIcon;
+                    hrv = HRVImages.AdvancedDiagnostics;
                     text = m_textDiagnostics;
                     break;
                 case INDEX_ZWAVE:
-                    hrv = HRVImages.AdvancedZWaveIcon;
+                    hrv = HRVImages.AdvancedZWave;
                     text = m_textZWave;
                     break;
             }

@@ -16,6 +16,7 @@ using Dorrevia.HRV.Driver.Data;
 using Dorrevia.HRV.PCTool;
 using Dorrevia.HRV.PCToolUI.Controls;
 using Dorrevia.HRV.Resources;
+using strings = Dorrevia.HRV.Resources.strings;
 
 namespace Dorrevia.HRV.PCToolUI.Advanced
 {

@@ -37,7 +37,7 @@ namespace Dorrevia.HRV.PCToolUI.Advanced
       // 
       this.btnConnectThirdParty.BackColor = System.Drawing.Color.White;
       resources.ApplyResources(this.btnConnectThirdParty, "btnConnectThirdParty");
-      this.btnConnectThirdParty.Image = HRVImages.ZWaveConnect;
+      this.btnConnectThirdParty.Image = HRVImages.ZWaveIconAdd;
       this.btnConnectThirdParty.Name = "btnConnectThirdParty";
       this.btnConnectThirdParty.UseVisualStyleBackColor = false;
       this.btnConnectThirdParty.Click += new System.EventHandler(this.btnConnectThirdParty_Click);
@@ -46,7 +46,7 @@ namespace Dorrevia.HRV.PCToolUI.Advanced
       // 
       this.btnDisconnectThirdParty.BackColor = System.Drawing.Color.White;
       resources.ApplyResources(this.btnDisconnectThirdParty, "btnDisconnectThirdParty");
-      this.btnDisconnectThirdParty.Image = HRVImages.ZWaveDisconnect;
+      this.btnDisconnectThirdParty.Image = HRVImages.ZWaveIconDelete;
       this.btnDisconnectThirdParty.Name = "btnDisconnectThirdParty";
       this.btnDisconnectThirdParty.UseVisualStyleBackColor = false;
       this.btnDisconnectThirdParty.Click += new System.EventHandler(this.btnDisconnectThirdParty_Click);
@@ -55,7 +55,7 @@ namespace Dorrevia.HRV.PCToolUI.Advanced
       // 
       this.btnConnectDorrevia.BackColor = System.Drawing.Color.White;
       resources.ApplyResources(this.btnConnectDorrevia, "btnConnectDorrevia");
-      this.btnConnectDorrevia.Image = HRVImages.ZWaveConnect;
+      this.btnConnectDorrevia.Image = HRVImages.ZWaveIconAdd;
       this.btnConnectDorrevia.Name = "btnConnectDorrevia";
       this.btnConnectDorrevia.UseVisualStyleBackColor = false;
       this.btnConnectDorrevia.Click += new System.EventHandler(this.btnConnectDorrevia_Click);
@@ -64,7 +64,7 @@ namespace Dorrevia.HRV.PCToolUI.Advanced
       // 
       this.btnDisconnectDorrevia.BackColor = System.Drawing.Color.White;
       resources.ApplyResources(this.btnDisconnectDorrevia, "btnDisconnectDorrevia");
-      this.btnDisconnectDorrevia.Image = HRVImages.ZWaveDisconnect;
+      this.btnDisconnectDorrevia.Image = HRVImages.ZWaveIconDelete;
       this.btnDisconnectDorrevia.Name = "btnDisconnectDorrevia";
       this.btnDisconnectDorrevia.UseVisualStyleBackColor = false;
       this.btnDisconnectDorrevia.Click += new System.EventHandler(this.btnDisconnectDorrevia_Click);
@@ -73,7 +73,7 @@ namespace Dorrevia.HRV.PCToolUI.Advanced
       // 
       this.btnBroadcast.BackColor = System.Drawing.Color.White;
       resources.ApplyResources(this.btnBroadcast, "btnBroadcast");
-      this.btnBroadcast.Image = HRVImages.ZWaveBroadcast;
+      this.btnBroadcast.Image = HRVImages.ZWaveIconSendNode;
       this.btnBroadcast.Name = "btnBroadcast";
       this.btnBroadcast.UseVisualStyleBackColor = false;
       this.btnBroadcast.Click += new System.EventHandler(this.btnBroadcast_Click);
@@ -82,7 +82,7 @@ namespace Dorrevia.HRV.PCToolUI.Advanced
       // 
       this.btnReceive.BackColor = System.Drawing.Color.White;
       resources.ApplyResources(this.btnReceive, "btnReceive");
-      this.btnReceive.Image = HRVImages.ZWaveReceive;
+      this.btnReceive.Image = HRVImages.ZWaveIconShiftController;
       this.btnReceive.Name = "btnReceive";
       this.btnReceive.UseVisualStyleBackColor = false;
       this.btnReceive.Click += new System.EventHandler(this.btnReceive_Click);

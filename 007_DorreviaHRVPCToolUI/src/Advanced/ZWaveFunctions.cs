@@ -32,11 +32,11 @@ namespace Dorrevia.HRV.PCToolUI.Advanced
     {
       // Every query goes through PCTool.DeviceMgr.Current, so Current must be set when the dialog
       // loads. A disabled button ignores clicks, which keeps unsupported functions from opening.
-      this.btnConnectThirdParty.Enabled = PCTool.DeviceMgr.Current.CanExecuteZWaveFunction(Driver.ZWaveFunctions.ConnectThirdParty);
-      this.btnDisconnectThirdParty.Enabled = PCTool.DeviceMgr.Current.CanExecuteZWaveFunction(Driver.ZWaveFunctions.DisconnectThirdParty);
-      this.btnConnectDorrevia.Enabled = PCTool.DeviceMgr.Current.CanExecuteZWaveFunction(Driver.ZWaveFunctions.ConnectDorrevia);
-      this.btnDisconnectDorrevia.Enabled = PCTool.DeviceMgr.Current.CanExecuteZWaveFunction(Driver.ZWaveFunctions.DisconnectDorrevia);
-      this.btnBroadcast.Enabled = PCTool.DeviceMgr.Current.CanExecuteZWaveFunction(Driver.ZWaveFunctions.BroadcastNodeInfo);
+      this.btnConnectThirdParty.Enabled = PCTool.DeviceMgr.Current.CanExecuteZWaveFunction(Driver.ZWaveFunctions.Connect3PartyDevice);
+      this.btnDisconnectThirdParty.Enabled = PCTool.DeviceMgr.Current.CanExecuteZWaveFunction(Driver.ZWaveFunctions.Disconnect3PartyDevice);
+      this.btnConnectDorrevia.Enabled = PCTool.DeviceMgr.Current.CanExecuteZWaveFunction(Driver.ZWaveFunctions.ConnectCCMTo3PartyController);
+      this.btnDisconnectDorrevia.Enabled = PCTool.DeviceMgr.Current.CanExecuteZWaveFunction(Driver.ZWaveFunctions.DisconnectCCMFrom3PartyController);
+      this.btnBroadcast.Enabled = PCTool.DeviceMgr.Current.CanExecuteZWaveFunction(Driver.ZWaveFunctions.BroadcastNodeInformation);
       this.btnReceive.Enabled = PCTool.DeviceMgr.Current.CanExecuteZWaveFunction(Driver.ZWaveFunctions.ReceiveControllerShift);
     }
 

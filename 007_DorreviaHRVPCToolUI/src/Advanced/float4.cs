@@ -710,7 +710,7 @@ namespace Dorrevia.HRV.PCToolUI.Advanced
         /// </summary>
         private void btnOK_Click(object sender, EventArgs e)
         {
-            DeviceMgr.Current.BeginExecuteZWaveFunction(ZWaveFunctions.ReceiveControllerShift, (AsyncCallback)Sync.Synchronize(new AsyncCallback(WriteCallback)), null);
+            DeviceMgr.Current.BeginExecuteZWaveFunction(Driver.ZWaveFunctions.ReceiveControllerShift, (AsyncCallback)Sync.Synchronize(new AsyncCallback(WriteCallback)), null);
             UpdateUI(true);
         }
 

@@ -21,7 +21,7 @@ namespace Dorrevia.HRV.PCToolUI.Controls
     {
         #region Private Variables
 
-        private HRVImages m_image = HRVImages.NoImage; // Default image: No image
+        private HRVImages m_image = HRVImages.None; // Default image: No image
 
         private IContainer components = null;
 

@@ -143,14 +143,14 @@ namespace Dorrevia.HRV.PCToolUI.Controls
         private void LoadImages()
         {
             m_images = new List<Bitmap>();
-            m_images.Add(ImageMgr.GetInstance().GetHRVImage(HRVImages.WorkingProgress1));
-            m_images.Add(ImageMgr.GetInstance().GetHRVImage(HRVImages.WorkingProgress2));
-            m_images.Add(ImageMgr.GetInstance().GetHRVImage(HRVImages.WorkingProgress3));
-            m_images.Add(ImageMgr.GetInstance().GetHRVImage(HRVImages.WorkingProgress4));
-            m_images.Add(ImageMgr.GetInstance().GetHRVImage(HRVImages.WorkingProgress5));
-            m_images.Add(ImageMgr.GetInstance().GetHRVImage(HRVImages.WorkingProgress6));
-            m_images.Add(ImageMgr.GetInstance().GetHRVImage(HRVImages.WorkingProgress7));
-            m_images.Add(ImageMgr.GetInstance().GetHRVImage(HRVImages.WorkingProgress8));
+            m_images.Add(ImageMgr.GetInstance().GetHRVImage(HRVImages.WorkProgressImage1));
+            m_images.Add(ImageMgr.GetInstance().GetHRVImage(HRVImages.WorkProgressImage2));
+            m_images.Add(ImageMgr.GetInstance().GetHRVImage(HRVImages.WorkProgressImage3));
+            m_images.Add(ImageMgr.GetInstance().GetHRVImage(HRVImages.WorkProgressImage4));
+            m_images.Add(ImageMgr.GetInstance().GetHRVImage(HRVImages.WorkProgressImage5));
+            m_images.Add(ImageMgr.GetInstance().GetHRVImage(HRVImages.WorkProgressImage6));
+            m_images.Add(ImageMgr.GetInstance().GetHRVImage(HRVImages.WorkProgressImage7));
+            m_images.Add(ImageMgr.GetInstance().GetHRVImage(HRVImages.WorkProgressImage8));
         }
     }
 }

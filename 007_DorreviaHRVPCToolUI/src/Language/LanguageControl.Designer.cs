@@ -1,3 +1,5 @@
+using strings = Dorrevia.HRV.Resources.strings;
+
 namespace Dorrevia.HRV.PCToolUI.Language
 {
     using System;
@@ -116,7 +118,7 @@ namespace Dorrevia.HRV.PCToolUI.Language
             // 
             this.btnDanish.BackColor = System.Drawing.SystemColors.Window;
             resources.ApplyResources(this.btnDanish, "btnDanish");
-            this.btnDanish.Image = HRVImages.FlagDanish;
+            this.btnDanish.Image = HRVImages.FlagDK;
             this.btnDanish.Name = "btnDanish";
             this.btnDanish.UseVisualStyleBackColor = true;
             this.btnDanish.Click += new EventHandler(this.btnDanish_Click);
@@ -125,7 +127,7 @@ namespace Dorrevia.HRV.PCToolUI.Language
             // 
             this.btnDeutch.BackColor = System.Drawing.SystemColors.Window;
             resources.ApplyResources(this.btnDeutch, "btnDeutch");
-            this.btnDeutch.Image = HRVImages.FlagGerman;
+            this.btnDeutch.Image = HRVImages.FlagDE;
             this.btnDeutch.Name = "btnDeutch";
             this.btnDeutch.UseVisualStyleBackColor = true;
             this.btnDeutch.Click += new EventHandler(this.btnGerman_Click);
@@ -134,7 +136,7 @@ namespace Dorrevia.HRV.PCToolUI.Language
             // 
             this.btnEnglish.BackColor = System.Drawing.SystemColors.Window;
             resources.ApplyResources(this.btnEnglish, "btnEnglish");
-            this.btnEnglish.Image = HRVImages.FlagEnglish;
+            this.btnEnglish.Image = HRVImages.FlagUK;
             this.btnEnglish.Name = "btnEnglish";
             this.btnEnglish.UseVisualStyleBackColor = true;
             this.btnEnglish.Click += new EventHandler(this.btnEnglish_Click);
@@ -143,7 +145,7 @@ namespace Dorrevia.HRV.PCToolUI.Language
             // 
             this.btnPolish.BackColor = System.Drawing.SystemColors.Window;
             resources.ApplyResources(this.btnPolish, "btnPolish");
-            this.btnPolish.Image = HRVImages.FlagPolish;
+            this.btnPolish.Image = HRVImages.FlagPL;
             this.btnPolish.Name = "btnPolish";
             this.btnPolish.UseVisualStyleBackColor = true;
             this.btnPolish.Click += new EventHandler(this.btnPolish_Click);

@@ -11,8 +11,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Dorrevia.HRV.Driver.Data;
 using Dorrevia.HRV.PCTool;
-using Dorrevia.HRV.PCToolUI.Graphics;
-using Dorrevia.HRV.PCToolUI.Help;
 using Dorrevia.HRV.Resources.strings;
 
 using SELTEVIA.Util.Logging;
@@ -20,6 +18,8 @@ using SELTEVIA.Util.Logging;
 
 namespace Dorrevia.HRV.PCToolUI.Service
 {
+    using Service = Dorrevia.HRV.Resources.strings.Service;
+
 	/// <summary>
 	/// Service tab page
 	/// </summary>

@@ -167,7 +167,7 @@ namespace Dorrevia.HRV.PCToolUI.Service
         }
 
         /// <summary>
-        /// Maps a status to an enabled flag. Normal and Cooling give true. Undefined, Unconnected
+        /// Maps a status to an enabled flag. MountedActive and MountedNotActive give true. Unknown, NotMounted
         /// and any other enum value fall through to false, so an unlisted status greys its group
         /// out.
         /// </summary>
@@ -175,11 +175,11 @@ namespace Dorrevia.HRV.PCToolUI.Service
         {
             switch (status)
             {
-                case HeatingSurfaceStatus.Normal:
-                case HeatingSurfaceStatus.Cooling:
+                case HeatingSurfaceStatus.MountedActive:
+                case HeatingSurfaceStatus.MountedNotActive:
                     return true;
-                case HeatingSurfaceStatus.Undefined:
-                case HeatingSurfaceStatus.Unconnected:
+                case HeatingSurfaceStatus.Unknown:
+                case HeatingSurfaceStatus.NotMounted:
                 default:
                     return false;
             }

@@ -6,6 +6,8 @@
  * them, finishes the write and closes the parent form with OK. A failed write is logged and shown
  * to the user, and the dialog stays open for another try.
  */
+using strings = Dorrevia.HRV.Resources.strings;
+
 namespace Dorrevia.HRV.PCToolUI.Settings
 {
     using System;

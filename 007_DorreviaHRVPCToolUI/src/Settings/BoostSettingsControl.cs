@@ -14,6 +14,7 @@ using Dorrevia.HRV.Driver;
 using Dorrevia.HRV.Driver.Data;
 using Dorrevia.HRV.PCTool;
 using Dorrevia.HRV.Resources.strings;
+using strings = Dorrevia.HRV.Resources.strings;
 
 namespace Dorrevia.HRV.PCToolUI.Settings
 {

@@ -360,37 +360,37 @@ namespace Dorrevia.HRV.PCToolUI.Settings
 			switch (iconIndex)
 			{
 				case INDEX_BYPASS:
-					imageEnum = HRVImages.Bypass;
+					imageEnum = HRVImages.SettingsBypass;
 					text = m_textBypass;
 					break;
 				case INDEX_AWAY:
-					imageEnum = HRVImages.Away;
+					imageEnum = HRVImages.SettingsAway;
 					text = m_textAway;
 					break;
 				case INDEX_BOOST:
-					imageEnum = HRVImages.Boost;
+					imageEnum = HRVImages.SettingsBoost;
 					text = m_textBoost;
 					break;
 				case INDEX_ROOM_TEMP:
-					imageEnum = HRVImages.Temperature;
+					imageEnum = HRVImages.SettingsTemperature;
 					text = m_textRoomTemp;
 					break;
 				case INDEX_SUPPLY_TEMP:
-					imageEnum = HRVImages.Temperature;
+					imageEnum = HRVImages.SettingsTemperature;
 					text = m_textSupplyTemp;
 					break;
 				case INDEX_RUN_MODE:
-					imageEnum = HRVImages.RunMode;
+					imageEnum = HRVImages.SettingsRunMode;
 					text = m_textRunMode;
 					break;
 				default:
-					imageEnum = HRVImages.NONE;
+					imageEnum = HRVImages.None;
 					text = string.Empty;
 					break;
 			}
 
 			// An index outside the six slots draws nothing and leaves the rectangles untouched.
-			if (imageEnum == HRVImages.NONE)
+			if (imageEnum == HRVImages.None)
 			{
 				return;
 			}

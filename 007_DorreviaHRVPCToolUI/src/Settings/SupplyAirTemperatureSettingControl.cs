@@ -12,6 +12,7 @@ using SELTEVIA.UtilUI.Message;
 using Dorrevia.HRV.Driver;
 using Dorrevia.HRV.PCTool;
 using Dorrevia.HRV.Resources;
+using strings = Dorrevia.HRV.Resources.strings;
 
 namespace Dorrevia.HRV.PCToolUI.Settings
 {
@@ -52,7 +53,7 @@ namespace Dorrevia.HRV.PCToolUI.Settings
 
         private void btnOK_Click(object sender, EventArgs e)
         {
-            DeviceMgr.Current.BeginWriteTemperatureSetting(TemperatureSetting.Temperature, cbTemperature.GetSelectedValue<int>(-1), Sync.Synchronize(new AsyncCallback(WriteCallback)), null);
+            DeviceMgr.Current.BeginWriteTemperatureSetting(TemperatureSetting.Supply, cbTemperature.GetSelectedValue<int>(-1), Sync.Synchronize(new AsyncCallback(WriteCallback)), null);
 
             // Cancel and the combo box are disabled while the write runs, so the value cannot
             // change and the dialog cannot be cancelled mid-write.

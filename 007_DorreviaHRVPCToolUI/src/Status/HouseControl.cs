@@ -13,6 +13,7 @@ using Dorrevia.HRV.Driver;
 using Dorrevia.HRV.Driver.DataPoint;
 using Dorrevia.HRV.PCTool;
 using Dorrevia.HRV.Resources;
+using strings = Dorrevia.HRV.Resources.strings;
 
 namespace Dorrevia.HRV.PCToolUI.Status
 {

@@ -94,7 +94,7 @@ namespace Dorrevia.HRV.PCToolUI.Status
             this.statusIconsControl1.ShowDefrost = false;
             this.statusIconsControl1.ShowElectricPreHeater = false;
             this.statusIconsControl1.ShowGeoPreheat = false;
-            this.statusIconsControl1.ShowRunMode = Dorrevia.HRV.Driver.Data.RunMode.Normal;
+            this.statusIconsControl1.ShowRunMode = Dorrevia.HRV.Driver.Data.RunMode.Unknown;
             // 
             // batteryLifeControl
             // 

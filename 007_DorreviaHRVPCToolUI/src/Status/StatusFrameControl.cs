@@ -12,6 +12,7 @@ using Dorrevia.HRV.PCTool;
 using Dorrevia.HRV.PCToolUI.Controls;
 using Dorrevia.HRV.PCToolUI.Properties;
 using Dorrevia.HRV.Resources;
+using strings = Dorrevia.HRV.Resources.strings;
 
 namespace Dorrevia.HRV.PCToolUI.Status
 {

@@ -38,7 +38,7 @@ namespace Dorrevia.HRV.PCToolUI.Status {
 
         public StatusIconControl() {
             InitializeComponent();
-            IconImage    = HRVImages.IconOk;
+            IconImage    = HRVImages.SystemOK;
             m_text       = string.Empty;
             m_tooltipText= string.Empty;
             // Runs after InitializeComponent, so this 160×48 replaces the 150×48 the designer code

@@ -139,8 +139,8 @@ namespace Dorrevia.HRV.PCToolUI.Status {
       void Afterheater_ValueChanged(IDataPoint dataPoint, bool validChanged) {
             // Either afterheater heating is enough: electric Heating with water in any state shows
             // the icon, and both not Heating hides it.
-            if ((DeviceMgr.Current.SystemStatus.ElectricAfterheaterStatus.Value == HeatingSurfaceStatus.Heating) ||
-                 (DeviceMgr.Current.SystemStatus.WaterAfterheaterStatus.Value == HeatingSurfaceStatus.Heating)) {
+            if ((DeviceMgr.Current.SystemStatus.ElectricAfterheaterStatus.Value == HeatingSurfaceStatus.MountedActive) ||
+                 (DeviceMgr.Current.SystemStatus.WaterAfterheaterStatus.Value == HeatingSurfaceStatus.MountedActive)) {
                 ShowAfterheater = true;
             } else {
                 ShowAfterheater = false;
@@ -148,11 +148,11 @@ namespace Dorrevia.HRV.PCToolUI.Status {
         }
 
         void ElectricPreheater_ValueChanged(IDataPoint dataPoint, bool validChanged) {
-            ShowElectricPreHeater = (DeviceMgr.Current.SystemStatus.ElectricPreheaterStatus.Value == HeatingSurfaceStatus.Heating);
+            ShowElectricPreHeater = (DeviceMgr.Current.SystemStatus.ElectricPreheaterStatus.Value == HeatingSurfaceStatus.MountedActive);
         }
 
         void GeothermalSurface_ValueChanged(Driver.DataPoint.IDataPoint dataPoint, bool validChanged) {
-            ShowGeoPreheat = (DeviceMgr.Current.SystemStatus.GeothermalSurfaceStatus.Value == HeatingSurfaceStatus.Heating);
+            ShowGeoPreheat = (DeviceMgr.Current.SystemStatus.GeothermalSurfaceStatus.Value == HeatingSurfaceStatus.MountedActive);
         }
 
         void AwayPeriodActive_ValueChanged(IDataPoint dataPoint, bool validChanged) {
@@ -360,7 +360,7 @@ namespace Dorrevia.HRV.PCToolUI.Status {
             // 
             this.iconStatusOK.BackColor = Color.Transparent;
             resources.ApplyResources(this.iconStatusOK, "iconStatusOK");
-            this.iconStatusOK.IconImage = HRVImages.IconOk;
+            this.iconStatusOK.IconImage = HRVImages.SystemOK;
             this.iconStatusOK.Name = "iconStatusOK";
             this.iconStatusOK.TabStop = false;
             // 
@@ -368,7 +368,7 @@ namespace Dorrevia.HRV.PCToolUI.Status {
             // 
             this.iconAlarm.BackColor = Color.Transparent;
             resources.ApplyResources(this.iconAlarm, "iconAlarm");
-            this.iconAlarm.IconImage = HRVImages.IconAlarm;
+            this.iconAlarm.IconImage = HRVImages.StatusAlarm;
             this.iconAlarm.Name = "iconAlarm";
             this.iconAlarm.TabStop = false;
             // 
@@ -376,7 +376,7 @@ namespace Dorrevia.HRV.PCToolUI.Status {
             // 
             this.iconModeManual.BackColor = Color.Transparent;
             resources.ApplyResources(this.iconModeManual, "iconModeManual");
-            this.iconModeManual.IconImage = HRVImages.IconModeManual;
+            this.iconModeManual.IconImage = HRVImages.RunModeManual;
             this.iconModeManual.Name = "iconModeManual";
             this.iconModeManual.TabStop = false;
             // 
@@ -384,7 +384,7 @@ namespace Dorrevia.HRV.PCToolUI.Status {
             // 
             this.iconModeDemand.BackColor = Color.Transparent;
             resources.ApplyResources(this.iconModeDemand, "iconModeDemand");
-            this.iconModeDemand.IconImage = HRVImages.IconModeDemand;
+            this.iconModeDemand.IconImage = HRVImages.RunModeDemand;
             this.iconModeDemand.Name = "iconModeDemand";
             this.iconModeDemand.TabStop = false;
             // 
@@ -392,7 +392,7 @@ namespace Dorrevia.HRV.PCToolUI.Status {
             // 
             this.iconModeProgram.BackColor = Color.Transparent;
             resources.ApplyResources(this.iconModeProgram, "iconModeProgram");
-            this.iconModeProgram.IconImage = HRVImages.IconModeProgram;
+            this.iconModeProgram.IconImage = HRVImages.RunModeProgram;
             this.iconModeProgram.Name = "iconModeProgram";
             this.iconModeProgram.TabStop = false;
             // 
@@ -400,7 +400,7 @@ namespace Dorrevia.HRV.PCToolUI.Status {
             // 
             this.iconBoost.BackColor = Color.Transparent;
             resources.ApplyResources(this.iconBoost, "iconBoost");
-            this.iconBoost.IconImage = HRVImages.IconBoost;
+            this.iconBoost.IconImage = HRVImages.StatusBoost;
             this.iconBoost.Name = "iconBoost";
             this.iconBoost.TabStop = false;
             // 
@@ -408,7 +408,7 @@ namespace Dorrevia.HRV.PCToolUI.Status {
             // 
             this.iconBypass.BackColor = Color.Transparent;
             resources.ApplyResources(this.iconBypass, "iconBypass");
-            this.iconBypass.IconImage = HRVImages.IconBypass;
+            this.iconBypass.IconImage = HRVImages.StatusBypass;
             this.iconBypass.Name = "iconBypass";
             this.iconBypass.TabStop = false;
             // 
@@ -416,7 +416,7 @@ namespace Dorrevia.HRV.PCToolUI.Status {
             // 
             this.iconDefrost.BackColor = Color.Transparent;
             resources.ApplyResources(this.iconDefrost, "iconDefrost");
-            this.iconDefrost.IconImage = HRVImages.IconDefrost;
+            this.iconDefrost.IconImage = HRVImages.StatusDefrost;
             this.iconDefrost.Name = "iconDefrost";
             this.iconDefrost.TabStop = false;
             // 
@@ -424,7 +424,7 @@ namespace Dorrevia.HRV.PCToolUI.Status {
             // 
             this.iconAway.BackColor = Color.Transparent;
             resources.ApplyResources(this.iconAway, "iconAway");
-            this.iconAway.IconImage = HRVImages.IconAway;
+            this.iconAway.IconImage = HRVImages.StatusAway;
             this.iconAway.Name = "iconAway";
             this.iconAway.TabStop = false;
             // 
@@ -432,7 +432,7 @@ namespace Dorrevia.HRV.PCToolUI.Status {
             // 
             this.iconGeothermalSurface.BackColor = Color.Transparent;
             resources.ApplyResources(this.iconGeothermalSurface, "iconGeothermalSurface");
-            this.iconGeothermalSurface.IconImage = HRVImages.IconGeothermalSurface;
+            this.iconGeothermalSurface.IconImage = HRVImages.StatusGeoPreheat;
             this.iconGeothermalSurface.Name = "iconGeothermalSurface";
             this.iconGeothermalSurface.TabStop = false;
             // 
@@ -440,7 +440,7 @@ namespace Dorrevia.HRV.PCToolUI.Status {
             // 
             this.iconElectricPreHeater.BackColor = Color.Transparent;
             resources.ApplyResources(this.iconElectricPreHeater, "iconElectricPreHeater");
-            this.iconElectricPreHeater.IconImage = HRVImages.IconElectricPreHeater;
+            this.iconElectricPreHeater.IconImage = HRVImages.StatusElectricPreHeater;
             this.iconElectricPreHeater.Name = "iconElectricPreHeater";
             this.iconElectricPreHeater.TabStop = false;
             // 
@@ -448,21 +448,21 @@ namespace Dorrevia.HRV.PCToolUI.Status {
             // 
             this.iconAfterheater.BackColor = Color.Transparent;
             resources.ApplyResources(this.iconAfterheater, "iconAfterheater");
-            this.iconAfterheater.IconImage = HRVImages.IconAfterheater;
+            this.iconAfterheater.IconImage = HRVImages.StatusAfterHeater;
             this.iconAfterheater.Name = "iconAfterheater";
             this.iconAfterheater.TabStop = false;
             // 
             // iconCookingHood
             // 
             this.iconCookingHood.BackColor = Color.Transparent;
-            this.iconCookingHood.IconImage = HRVImages.IconCookingHood;
+            this.iconCookingHood.IconImage = HRVImages.StatusCookingHood;
             resources.ApplyResources(this.iconCookingHood, "iconCookingHood");
             this.iconCookingHood.Name = "iconCookingHood";
             // 
             // iconHumidityAlarm
             // 
             this.iconHumidityAlarm.BackColor = Color.Transparent;
-            this.iconHumidityAlarm.IconImage = HRVImages.IconHumidityAlarm;
+            this.iconHumidityAlarm.IconImage = HRVImages.StatusHumudityAlarm;
             resources.ApplyResources(this.iconHumidityAlarm, "iconHumidityAlarm");
             this.iconHumidityAlarm.Name = "iconHumidityAlarm";
             // 

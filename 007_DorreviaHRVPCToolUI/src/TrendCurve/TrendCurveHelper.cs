@@ -45,17 +45,17 @@ namespace Dorrevia.HRV.PCToolUI.TrendCurve
             // exception below.
             switch (valueType)
             {
-            case DR.Data.TrendCurveValueType.RoomAirTemperature:
+            case DR.Data.TrendCurveValueType.RoomTemp:
                 return Strings.Trends.Trends_RoomAirTemp_Short;
-            case DR.Data.TrendCurveValueType.OutdoorAirTemperature:
+            case DR.Data.TrendCurveValueType.OutdoorTemp:
                 return Strings.Trends.Trends_OutdoorAirTemp_Short;
-            case DR.Data.TrendCurveValueType.SupplyAirTemperature:
+            case DR.Data.TrendCurveValueType.SupplyTemp:
                 return Strings.Trends.Trends_SupplyAirTemp_Short;
-            case DR.Data.TrendCurveValueType.ExtractAirTemperature:
+            case DR.Data.TrendCurveValueType.ExtractTemp:
                 return Strings.Trends.Trends_ExtractAirTemp_Short;
-            case DR.Data.TrendCurveValueType.ExhaustAirTemperature:
+            case DR.Data.TrendCurveValueType.ExhaustTemp:
                 return Strings.Trends.Trends_ExhaustAirTemp_Short;
-            case DR.Data.TrendCurveValueType.RelativeHumidity:
+            case DR.Data.TrendCurveValueType.Humidity:
                 return Strings.Trends.Trends_RelativeHumidity_Short;
             }
 
@@ -77,17 +77,17 @@ namespace Dorrevia.HRV.PCToolUI.TrendCurve
             // resource strings.
             switch (valueType)
             {
-            case DR.Data.TrendCurveValueType.RoomAirTemperature:
+            case DR.Data.TrendCurveValueType.RoomTemp:
                 return Strings.Trends.Trends_RoomAirTemp_Long;
-            case DR.Data.TrendCurveValueType.OutdoorAirTemperature:
+            case DR.Data.TrendCurveValueType.OutdoorTemp:
                 return Strings.Trends.Trends_OutdoorAirTemp_Long;
-            case DR.Data.TrendCurveValueType.SupplyAirTemperature:
+            case DR.Data.TrendCurveValueType.SupplyTemp:
                 return Strings.Trends.Trends_SupplyAirTemp_Long;
-            case DR.Data.TrendCurveValueType.ExtractAirTemperature:
+            case DR.Data.TrendCurveValueType.ExtractTemp:
                 return Strings.Trends.Trends_ExtractAirTemp_Long;
-            case DR.Data.TrendCurveValueType.ExhaustAirTemperature:
+            case DR.Data.TrendCurveValueType.ExhaustTemp:
                 return Strings.Trends.Trends_ExhaustAirTemp_Long;
-            case DR.Data.TrendCurveValueType.RelativeHumidity:
+            case DR.Data.TrendCurveValueType.Humidity:
                 return Strings.Trends.Trends_RelativeHumidity_Long;
             }
 

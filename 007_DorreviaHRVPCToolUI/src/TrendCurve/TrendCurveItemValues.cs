@@ -46,12 +46,12 @@ namespace Dorrevia.HRV.PCToolUI.TrendCurve
             SetStyle(ControlStyles.ResizeRedraw, true);
             SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.DoubleBuffer, true);
 
-            m_outdoorText = GetValueLegend(DR.Data.TrendCurveValueType.OutdoorAirTemperature);
-            m_supplyText = GetValueLegend(DR.Data.TrendCurveValueType.SupplyAirTemperature);
-            m_extractText = GetValueLegend(DR.Data.TrendCurveValueType.ExtractAirTemperature);
-            m_exhaustText = GetValueLegend(DR.Data.TrendCurveValueType.ExhaustAirTemperature);
-            m_roomText = GetValueLegend(DR.Data.TrendCurveValueType.RoomAirTemperature);
-            m_humidityText = GetValueLegend(DR.Data.TrendCurveValueType.RelativeHumidity);
+            m_outdoorText = GetValueLegend(DR.Data.TrendCurveValueType.OutdoorTemp);
+            m_supplyText = GetValueLegend(DR.Data.TrendCurveValueType.SupplyTemp);
+            m_extractText = GetValueLegend(DR.Data.TrendCurveValueType.ExtractTemp);
+            m_exhaustText = GetValueLegend(DR.Data.TrendCurveValueType.ExhaustTemp);
+            m_roomText = GetValueLegend(DR.Data.TrendCurveValueType.RoomTemp);
+            m_humidityText = GetValueLegend(DR.Data.TrendCurveValueType.Humidity);
         }
 
         /// <summary>
@@ -102,9 +102,9 @@ namespace Dorrevia.HRV.PCToolUI.TrendCurve
             g.DrawString(m_extractText, Font, Brushes.Black, 0, h * 2);
 
             // Draw outdoor, supply, extract value (fixed width using firstLabelSize.Width at 0, h and 2*h)
-            g.DrawString(GetValue(DR.Data.TrendCurveValueType.OutdoorAirTemperature), Font, Brushes.Black, firstLabelSize.Width - 1, 0);
-            g.DrawString(GetValue(DR.Data.TrendCurveValueType.SupplyAirTemperature), Font, Brushes.Black, firstLabelSize.Width - 1, h);
-            g.DrawString(GetValue(DR.Data.TrendCurveValueType.ExtractAirTemperature), Font, Brushes.Black, firstLabelSize.Width - 1, h * 2);
+            g.DrawString(GetValue(DR.Data.TrendCurveValueType.OutdoorTemp), Font, Brushes.Black, firstLabelSize.Width - 1, 0);
+            g.DrawString(GetValue(DR.Data.TrendCurveValueType.SupplyTemp), Font, Brushes.Black, firstLabelSize.Width - 1, h);
+            g.DrawString(GetValue(DR.Data.TrendCurveValueType.ExtractTemp), Font, Brushes.Black, firstLabelSize.Width - 1, h * 2);
 
             // Draw center line
             g.DrawLine(PEN_LINE, x1 - 4, 0, x1 - 4, h * 3);
@@ -115,9 +115,9 @@ namespace Dorrevia.HRV.PCToolUI.TrendCurve
             g.DrawString(m_humidityText, Font, Brushes.Black, x1, h * 2);
 
             // Draw exhaust, room temperature, humidity value (fixed width using secondLabelSize.Width at 0, h and 2*h)
-            g.DrawString(GetValue(DR.Data.TrendCurveValueType.ExhaustAirTemperature), Font, Brushes.Black, x1 + secondLabelSize.Width - 1, 0);
-            g.DrawString(GetValue(DR.Data.TrendCurveValueType.RoomAirTemperature), Font, Brushes.Black, x1 + secondLabelSize.Width - 1, h);
-            g.DrawString(GetValue(DR.Data.TrendCurveValueType.RelativeHumidity), Font, Brushes.Black, x1 + secondLabelSize.Width - 1, h * 2);
+            g.DrawString(GetValue(DR.Data.TrendCurveValueType.ExhaustTemp), Font, Brushes.Black, x1 + secondLabelSize.Width - 1, 0);
+            g.DrawString(GetValue(DR.Data.TrendCurveValueType.RoomTemp), Font, Brushes.Black, x1 + secondLabelSize.Width - 1, h);
+            g.DrawString(GetValue(DR.Data.TrendCurveValueType.Humidity), Font, Brushes.Black, x1 + secondLabelSize.Width - 1, h * 2);
 
             // Date and time value (fixed width using first label)
             if (m_item != null)

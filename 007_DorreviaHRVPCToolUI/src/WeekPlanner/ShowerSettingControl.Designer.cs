@@ -58,7 +58,7 @@ namespace Dorrevia.HRV.PCToolUI.WeekPlanner
             // miniWeekControl
             // 
             this.miniWeekControl.BackColor = System.Drawing.Color.Transparent;
-            this.miniWeekControl.HourMarkType = Dorrevia.HRV.PCToolUI.WeekPlanner.HourMarkType.Empty;
+            this.miniWeekControl.HourMarkType = Dorrevia.HRV.PCToolUI.HourMarkType.Empty;
             resources.ApplyResources(this.miniWeekControl, "miniWeekControl");
             this.miniWeekControl.Name = "miniWeekControl";
             // 

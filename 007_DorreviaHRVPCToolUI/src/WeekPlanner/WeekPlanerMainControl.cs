@@ -18,6 +18,7 @@ using Dorrevia.HRV.PCTool.WeekProgram;
 using Dorrevia.HRV.PCTool;
 
 using Dorrevia.HRV.Resources;
+using strings = Dorrevia.HRV.Resources.strings;
 
 namespace Dorrevia.HRV.PCToolUI.WeekPlanner
 {
@@ -140,7 +141,7 @@ namespace Dorrevia.HRV.PCToolUI.WeekPlanner
                 // The user is asked only when the unit is not running the week program in week
                 // mode; Yes sets updateMode, which is passed to the device write.
                 if (DeviceMgr.Current.SystemSettings.RunMode.Value.ProgramNumber != (int)Driver.Data.Program.Program_Week
-                    || DeviceMgr.Current.SystemSettings.RunMode.Value.RunMode != Driver.Data.RunMode.RunMode_Week)
+                    || DeviceMgr.Current.SystemSettings.RunMode.Value.RunMode != Driver.Data.RunMode.Program)
                 {
                     if (Dialog.ShowCentered(new ChangeProgramControl()) == DialogResult.Yes)
                     {

@@ -16,6 +16,7 @@ using Dorrevia.HRV.Resources;
 using SELTEVIA.Util.Logging;
 using Dorrevia.HRV.PCTool.WeekProgram;
 using System.Drawing.Imaging;
+using strings = Dorrevia.HRV.Resources.strings;
 
 namespace Dorrevia.HRV.PCToolUI.WeekPlanner
 {
@@ -416,12 +417,12 @@ namespace Dorrevia.HRV.PCToolUI.WeekPlanner
 
             switch(row)
             {
-                case 0: enIma= HRVImages.HOMEICON;break;
-                case 1: enIma = HRVImages.SHOWERICON; break;
-                case 2: enIma = HRVImages.COOKINGICON; break;
-                case 3: enIma = HRVImages.RADIATORICON; break;
-                case 4: enIma = HRVImages.BOOSTICON; break;
-                default: enIma = HRVImages.HOMEICON; break;
+                case 0: enIma= HRVImages.WeekHome;break;
+                case 1: enIma = HRVImages.WeekShower; break;
+                case 2: enIma = HRVImages.WeekCook; break;
+                case 3: enIma = HRVImages.WeekHeating; break;
+                case 4: enIma = HRVImages.WeekBoost; break;
+                default: enIma = HRVImages.WeekHome; break;
             }
 
             int yy = row;
@@ -503,7 +504,7 @@ namespace Dorrevia.HRV.PCToolUI.WeekPlanner
         /// </summary>
         private void DrawSaveCancelIcons(Graphics gdi)
         {
-            Bitmap saveIcon = ImageMgr.GetInstance().GetHRVImage(HRVImages.SAVEICON);            
+            Bitmap saveIcon = ImageMgr.GetInstance().GetHRVImage(HRVImages.WeekSave);            
             ImageAttributes att =new ImageAttributes();
             att.SetColorKey(saveIcon.GetPixel(saveIcon.Width - 1, saveIcon.Height - 1), saveIcon.GetPixel(saveIcon.Width - 1, saveIcon.Height - 1));            
 
@@ -539,7 +540,7 @@ namespace Dorrevia.HRV.PCToolUI.WeekPlanner
                 gdi.DrawImage(saveIcon, rec, 0, 0, saveIcon.Width, saveIcon.Height, GraphicsUnit.Pixel, att);                
             }
 
-            saveIcon = ImageMgr.GetInstance().GetHRVImage(HRVImages.CANCELICON);            
+            saveIcon = ImageMgr.GetInstance().GetHRVImage(HRVImages.WeekCancel);            
             yy = yy-(saveIcon.Height / 2) - 15;
 
             rec = new Rectangle(xx, yy, 50, 50);

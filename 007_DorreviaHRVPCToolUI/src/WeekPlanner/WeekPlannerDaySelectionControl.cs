@@ -179,7 +179,7 @@ namespace Dorrevia.HRV.PCToolUI.WeekPlanner
         /// </summary>
         private void CalcStartXPos()
         {
-            Bitmap iconCreateWeekdays = ImageMgr.GetInstance().GetHRVImage(HRVImages.eManualPrograms);
+            Bitmap iconCreateWeekdays = ImageMgr.GetInstance().GetHRVImage(HRVImages.WeekSelectCreate);
             // calc starting point of icons
             int startXPos = 2 * iconCreateWeekdays.Width + m_spaceBetween;
             m_xPosWeekDays = (this.Size.Width - startXPos) / 2;
@@ -192,9 +192,9 @@ namespace Dorrevia.HRV.PCToolUI.WeekPlanner
         /// </summary>
         private void DrawSelectionIconsCreateWeekDays(Graphics gdi, CreateEditState state)
         {
-            HRVImages image = HRVImages.eManualPrograms;
+            HRVImages image = HRVImages.WeekSelectCreate;
             if (state == CreateEditState.Edit)
-                image = HRVImages.eManualProgramsEdit;
+                image = HRVImages.WeekSelectEdit;
             Bitmap icon = ImageMgr.GetInstance().GetHRVImage(image);
 
             // create transparency mask for images with background color
@@ -249,9 +249,9 @@ namespace Dorrevia.HRV.PCToolUI.WeekPlanner
 
         private void DrawSelectionIconsCreateWeekend(Graphics gdi, CreateEditState state)
         {
-            HRVImages image = HRVImages.eManualPrograms;
+            HRVImages image = HRVImages.WeekSelectCreate;
             if (state == CreateEditState.Edit)
-                image = HRVImages.eManualProgramsEdit;
+                image = HRVImages.WeekSelectEdit;
             Bitmap icon = ImageMgr.GetInstance().GetHRVImage(image);
 
             // create transparency mask for images with background color

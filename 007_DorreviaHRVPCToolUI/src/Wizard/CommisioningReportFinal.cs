@@ -20,6 +20,7 @@ using Dorrevia.HRV.PCTool.Commissioning;
 using Dorrevia.HRV.PCToolUI.PDFReporter;
 using Dorrevia.HRV.PCToolUI.Properties;
 using Dorrevia.HRV.Resources;
+using strings = Dorrevia.HRV.Resources.strings;
 
 namespace Dorrevia.HRV.PCToolUI.Wizard
 {

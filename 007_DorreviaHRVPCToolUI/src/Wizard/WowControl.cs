@@ -101,28 +101,28 @@ namespace Dorrevia.HRV.PCToolUI.Wizard
             switch (type)
             {
                 case WizardHotSpotType.AtticExhaustH:
-                    m_pics = new[] {  HRVImages.W72_52A, HRVImages.W80_52B, HRVImages.W88_52C };
+                    m_pics = new[] {  HRVImages.PointAtticExhaustH1, HRVImages.PointAtticExhaustH2, HRVImages.PointAtticExhaustH3 };
                     break;
                 case WizardHotSpotType.AtticExhaustV:
-                    m_pics = new[] { HRVImages.W76_51A, HRVImages.W84_51B, HRVImages.W92_51C };
+                    m_pics = new[] { HRVImages.PointAtticExhaustV1, HRVImages.PointAtticExhaustV2, HRVImages.PointAtticExhaustV3 };
                     break;
                 case WizardHotSpotType.AtticSupplyH:
-                    m_pics = new[] { HRVImages.W73_51A, HRVImages.W81_51B, HRVImages.W89_51C };
+                    m_pics = new[] { HRVImages.PointAtticSupplyH1, HRVImages.PointAtticSupplyH2, HRVImages.PointAtticSupplyH3 };
                     break;
                 case WizardHotSpotType.AtticSupplyV:
-                    m_pics = new[] { HRVImages.W77_52A, HRVImages.W85_52B, HRVImages.W93_52C };
+                    m_pics = new[] { HRVImages.PointAtticSupplyV1, HRVImages.PointAtticSupplyV2, HRVImages.PointAtticSupplyV3 };
                     break;
                 case WizardHotSpotType.WallExhaustH:
-                    m_pics = new[] { HRVImages.W70_51A,  HRVImages.W78_51B, HRVImages.W86_51C };
+                    m_pics = new[] { HRVImages.PointWallExhaustH1,  HRVImages.PointWallExhaustH2, HRVImages.PointWallExhaustH3 };
                     break;
                 case WizardHotSpotType.WallExhaustV:
-                    m_pics = new[] { HRVImages.W74_52A, HRVImages.W82_52B, HRVImages.W90_52C };
+                    m_pics = new[] { HRVImages.PointWallExhaustV1, HRVImages.PointWallExhaustV2, HRVImages.PointWallExhaustV3 };
                     break;
                 case WizardHotSpotType.WallSupplyH:
-                    m_pics = new[] { HRVImages.W71_52A,HRVImages.W79_52B, HRVImages.W87_52C };
+                    m_pics = new[] { HRVImages.PointWallSupplyH1,HRVImages.PointWallSupplyH2, HRVImages.PointWallSupplyH3 };
                     break;
                 case WizardHotSpotType.WallSupplyV:
-                    m_pics = new[] { HRVImages.W75_52A, HRVImages.W83_52B, HRVImages.W91_52C };
+                    m_pics = new[] { HRVImages.PointWallSupplyV1, HRVImages.PointWallSupplyV2, HRVImages.PointWallSupplyV3 };
                     break;
             }
         }

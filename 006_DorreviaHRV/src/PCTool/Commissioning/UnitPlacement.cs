@@ -1,4 +1,3 @@
-using C1.C1Pdf;
 
 namespace Dorrevia.HRV.PCTool.Commissioning
 {

@@ -132,22 +132,22 @@ namespace Dorrevia.HRV.PCTool.WeekProgram
 
             switch (DeviceMgr.Current.DeviceInfo.UnitID)
             {
-                case UnitID.w1:
+                case UnitID.w1Old:
                     pressure = flow/2.2;
                     break;
-                case UnitID.w2:
+                case UnitID.w1New:
                     pressure = -3.783/1.0E9*Math.Pow(flow, 4) + 0.0008*Math.Pow(flow, 2) + 0.2814*flow - 4.85;
                     break;
-                case UnitID.w4SE:
+                case UnitID.w2:
                     pressure = -1.36/1.0E9*Math.Pow(flow, 4) + 0.0006*Math.Pow(flow, 2) + 0 -
                                228*flow - 2.695;
                     break;
-                case UnitID.w4DK:
+                case UnitID.w2a2Unspecified:
                 case UnitID.n1:
                     pressure = 7.57/1.0E10*Math.Pow(flow, 4) +
                                0.32/1000.0*Math.Pow(flow, 2) + 0.265*flow - 7.704;
                     break;
-                case UnitID.w4FI: // not used yet
+                case UnitID.a2: // not used yet
                     pressure = flow/3F;
                     break;
                 case UnitID.a3: // Not used yet

@@ -16,14 +16,14 @@ namespace Dorrevia.HRV.PCTool.Wizard
 
             switch (type)
             {
-                case UnitID.w1:
+                case UnitID.w1Old:
                     value = Convert.ToInt32(Math.Round(0.0008 * Math.Pow(flow, 2) + 0.2377 * flow - 0.021));
                     break;
-                case UnitID.w2:
+                case UnitID.w1New:
                     value = Convert.ToInt32(Math.Round(0.0006 * Math.Pow(flow, 2) + 0.149 * flow + 0.2924));
                     break;
-                case UnitID.w4SE:
-                case UnitID.w4DK:
+                case UnitID.w2:
+                case UnitID.w2a2Unspecified:
                 case UnitID.n1:
                     value = Convert.ToInt32(Math.Round(0.0003 * Math.Pow(flow, 2) + 0.1508 * flow + -0.081));
                     break;

@@ -7,6 +7,8 @@ using Dorrevia.HRV.Resources.strings;
 
 namespace Dorrevia.HRV.PCToolUI.PDFReporter
 {
+    using Wizard = Dorrevia.HRV.Resources.strings.Wizard;
+
     public static class PDFCommissioningReportCreator
     {
 
@@ -39,7 +41,7 @@ namespace Dorrevia.HRV.PCToolUI.PDFReporter
         public static void Create(CommissioningReport report,  string fileName)
         {
 
-            Image imgHeader = ImageMgr.GetInstance().GetHRVImage(HRVImages.DorreviaHeatingLogo);
+            Image imgHeader = ImageMgr.GetInstance().GetHRVImage(HRVImages.PDFLogo);
             Image imgFooter = null;
             Image imgCheck = null;
 
@@ -272,11 +274,11 @@ namespace Dorrevia.HRV.PCToolUI.PDFReporter
 
             if (CommissioningReport.Current.VentChecked)
             {
-                imgCheck = ImageMgr.GetInstance().GetHRVImage(HRVImages.Bool_ChkBoxOn_16x16);
+                imgCheck = ImageMgr.GetInstance().GetHRVImage(HRVImages.ReportCheckedBox);
             }
             else
             {
-                imgCheck = ImageMgr.GetInstance().GetHRVImage(HRVImages.Bool_ChkBoxOff_16x16);
+                imgCheck = ImageMgr.GetInstance().GetHRVImage(HRVImages.ReportUnCheckedBox);
             }
             if (imgCheck != null)
                 pdf.AddImage(imgCheck, PDFFile.Alignment.CheckBox,0.2f);

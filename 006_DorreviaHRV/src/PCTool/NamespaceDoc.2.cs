@@ -1,9 +1,0 @@
-namespace Dorrevia.HRV.PCTool
-{
-    /// <summary>
-    /// General Dorrevia HRV PC Tool classes and support.
-    /// </summary>
-    class NamespaceDoc
-    {
-    }
-}

@@ -1,0 +1,7 @@
+// SKELETON: compile-only placeholder, to be replaced by the real implementation.
+namespace Dorrevia.HRV.PCToolUI.Settings
+{
+    public class RoomTemperatureSettingControl : DialogControl
+    {
+    }
+}
