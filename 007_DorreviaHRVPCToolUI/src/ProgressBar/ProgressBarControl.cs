@@ -2,8 +2,9 @@
  * Draws a row of small filled rectangles whose colours show how far Value reaches between Min and
  * Max and which zone each rectangle lies in, then a black marker line with an arrow above the row
  * at MarkValue. Paint calls DrawProgressBar, which asks GetRectangleBrush for the brush of each
- * rectangle and then passes the left edge of the last rectangle to DrawMark. Drawing positions
- * come from m_x_offset and m_y_offset, which only the constructor sets. The property setters only
+ * rectangle and then passes the left edge of the last rectangle to DrawMark, which also writes
+ * MarkText below the mark; ProgressText goes in the upper right corner. Drawing positions come
+ * from m_x_offset and m_y_offset, which only the constructor sets. The property setters only
  * store values and do not repaint, so a change shows at the next paint.
  */
 namespace Dorrevia.HRV.PCToolUI.ProgressBar
@@ -211,6 +212,12 @@ namespace Dorrevia.HRV.PCToolUI.ProgressBar
             m_unmarkedColor = Color.LightGray;
             m_numberOfRectangles = 24;
             m_segments = SEGMENTS.SEGMENTS_3;
+            m_markText = string.Empty;
+            m_marTextFont = GDI.FONT_LABEL_SMALL_TEXT;
+            m_markTextColor = Color.Black;
+            m_progressText = string.Empty;
+            m_progressTextFont = GDI.FONT_LABEL_TEXT;
+            m_prgressTextColor = Color.Black;
 
             InitializeComponent();
         }
@@ -250,6 +257,10 @@ namespace Dorrevia.HRV.PCToolUI.ProgressBar
             // defaults.
             int progressBarPixels = m_x_offset + (m_numberOfRectangles - 1) * (rectSpacing + rectWidth);
             DrawMark(gdi, progressBarPixels);
+
+            StringFormat progressFormat = new StringFormat();
+            progressFormat.Alignment = StringAlignment.Far;
+            gdi.DrawString(m_progressText, m_progressTextFont, new SolidBrush(m_prgressTextColor), Width, 0, progressFormat);
         }
 
         private void DrawMark(Graphics gdi, int progressBarPixels)
@@ -299,6 +310,12 @@ namespace Dorrevia.HRV.PCToolUI.ProgressBar
             arrow.Add(new Point());
 
             gdi.DrawPolygon(p, arrow.ToArray());
+
+            // The mark text goes below the rectangles (23 pixels high), on the side the arrow
+            // points to: starting at the stem, or ending at it past the middle.
+            StringFormat markFormat = new StringFormat();
+            markFormat.Alignment = (Math.Round(m_markValue * pixelsPercent) > (progressBarPixels / 2)) ? StringAlignment.Far : StringAlignment.Near;
+            gdi.DrawString(m_markText, m_marTextFont, new SolidBrush(m_markTextColor), markPos, m_y_offset + 25, markFormat);
         }
 
         private Brush GetRectangleBrush(int position)

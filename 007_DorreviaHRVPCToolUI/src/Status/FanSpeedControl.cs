@@ -1,10 +1,52 @@
-// SKELETON: compile-only placeholder, to be replaced by the real implementation.
-using System.Windows.Forms;
+/*
+ * Shows the current fan step (1 to 10) as a progress bar, two rectangles a step, with the basic
+ * step marked. The current step is written in the upper right corner. SetDataPoints binds the
+ * control to the two data points, and each change of either updates the bar and repaints it.
+ */
 using Dorrevia.HRV.Driver.DataPoint;
+using Dorrevia.HRV.PCTool;
+using Dorrevia.HRV.PCToolUI.ProgressBar;
+using strings = Dorrevia.HRV.Resources.strings;
+
 namespace Dorrevia.HRV.PCToolUI
 {
-    public class FanSpeedControl : UserControl
+    public class FanSpeedControl : ProgressBarControl
     {
-        public void SetDataPoints(IntDataPoint currentStep, IntDataPoint basicStep) { }
+        IntDataPoint m_currentStep;
+        IntDataPoint m_basicStep;
+
+        public FanSpeedControl()
+        {
+            Max = 10;
+            NumberOfRectangles = 20;
+            Segments = SEGMENTS.SEGMENTS_1;
+            Segment1Color = GDI.COLOR_DORREVIA_BLUE;
+            MarkText = strings.Status.Status_FanSpeedBasicStep;
+        }
+
+        public void SetDataPoints(IntDataPoint currentStep, IntDataPoint basicStep)
+        {
+            m_currentStep = currentStep;
+            m_basicStep = basicStep;
+
+            m_currentStep.ValueChanged += DataPoint_ValueChanged;
+            m_basicStep.ValueChanged += DataPoint_ValueChanged;
+
+            // Shows the present values before any change arrives.
+            DataPoint_ValueChanged(m_currentStep, false);
+        }
+
+        /// <summary>
+        /// Reads both data points again, whichever of them changed.
+        /// </summary>
+        void DataPoint_ValueChanged(IDataPoint dataPoint, bool validChanged)
+        {
+            Value = m_currentStep.Value;
+            MarkValue = m_basicStep.Value;
+            ProgressText = string.Format("{0}: {1}", strings.Status.Status_FanSpeedCurrentStep, Formatter.DataPointValueToString(m_currentStep));
+
+            // The setters do not repaint.
+            Invalidate();
+        }
     }
 }

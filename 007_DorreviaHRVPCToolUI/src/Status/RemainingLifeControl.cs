@@ -1,11 +1,68 @@
-// SKELETON: compile-only placeholder, to be replaced by the real implementation.
-using System.Windows.Forms;
+/*
+ * Shows a remaining life, of the filters or of the AirDial batteries, as a progress bar: the
+ * rectangles are lit up to the remaining percentage, red up to the change limit, and the mark with
+ * the change text sits at the limit. The remaining percentage is written in the upper right
+ * corner. SetDataPoints binds the control to the two data points, and each change of either
+ * updates the bar and repaints it.
+ */
 using Dorrevia.HRV.Driver.DataPoint;
+using Dorrevia.HRV.PCTool;
+using Dorrevia.HRV.PCToolUI.ProgressBar;
+using strings = Dorrevia.HRV.Resources.strings;
+
 namespace Dorrevia.HRV.PCToolUI
 {
-    public class RemainingLifeControl : UserControl
+    public class RemainingLifeControl : ProgressBarControl
     {
+        IntDataPoint m_remaining;
+        IntDataPoint m_changeLimit;
+
+        public RemainingLifeControl()
+        {
+            // Red below the change limit, blue above it up to Max (100 %).
+            Segments = SEGMENTS.SEGMENTS_2;
+            Segment2Value = Max;
+        }
+
+        /// <summary>
+        /// True for the battery life, false for the filter life; it picks the texts.
+        /// </summary>
         public bool BatteryIndicator { get; set; }
-        public void SetDataPoints(IntDataPoint remaining, IntDataPoint changeLimit) { }
+
+        public void SetDataPoints(IntDataPoint remaining, IntDataPoint changeLimit)
+        {
+            m_remaining = remaining;
+            m_changeLimit = changeLimit;
+
+            m_remaining.ValueChanged += DataPoint_ValueChanged;
+            m_changeLimit.ValueChanged += DataPoint_ValueChanged;
+
+            // Shows the present values before any change arrives.
+            DataPoint_ValueChanged(m_remaining, false);
+        }
+
+        /// <summary>
+        /// Reads both data points again, whichever of them changed.
+        /// </summary>
+        void DataPoint_ValueChanged(IDataPoint dataPoint, bool validChanged)
+        {
+            Value = m_remaining.Value;
+            Segment1Value = m_changeLimit.Value;
+            MarkValue = m_changeLimit.Value;
+
+            if (BatteryIndicator)
+            {
+                ProgressText = string.Format("{0}: {1}", strings.Status.Status_BatteryRemaining, Formatter.DataPointValueToString(m_remaining));
+                MarkText = strings.Status.Status_ChangeBattery;
+            }
+            else
+            {
+                ProgressText = string.Format("{0}: {1}", strings.Status.Status_FilterLifeRemaining, Formatter.DataPointValueToString(m_remaining));
+                MarkText = strings.Status.Status_FilterLifeChangeFilters;
+            }
+
+            // The setters do not repaint.
+            Invalidate();
+        }
     }
 }

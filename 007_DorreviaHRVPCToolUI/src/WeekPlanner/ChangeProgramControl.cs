@@ -1,7 +1,71 @@
-// SKELETON: compile-only placeholder, to be replaced by the real implementation.
+/*
+ * Yes/No question asked before a week profile is written, when the unit does not already run the
+ * week program: should the unit be switched to it? The buttons return DialogResult Yes or No, and
+ * the caller passes Yes on as the changeRunMode argument of the write. Built like
+ * ShowWizardControl, with its layout in code.
+ */
+using System.Drawing;
+using System.Windows.Forms;
+using Dorrevia.HRV.PCToolUI.Controls;
+using strings = Dorrevia.HRV.Resources.strings;
+
 namespace Dorrevia.HRV.PCToolUI.WeekPlanner
 {
     public class ChangeProgramControl : DialogControl
     {
+        private Label lblText;
+        private RoundButtonControl btnYes;
+        private RoundButtonControl btnNo;
+
+        public ChangeProgramControl()
+        {
+            InitializeComponent();
+
+            Text = strings.WeekProgram.WeekProgram_Caption;
+            lblText.Text = strings.WeekProgram.ChangeProgram_Question;
+            btnYes.Text = strings.Common.Button_Yes;
+            btnNo.Text = strings.Common.Button_No;
+            lblText.Font = GDI.FONT_LABEL_BOLD_TEXT;
+        }
+
+        private void InitializeComponent()
+        {
+            this.lblText = new Label();
+            this.btnYes = new RoundButtonControl();
+            this.btnNo = new RoundButtonControl();
+            this.SuspendLayout();
+            // 
+            // lblText
+            // 
+            this.lblText.ForeColor = GDI.COLOR_DORREVIA_BLUE;
+            this.lblText.Location = new Point(20, 50);
+            this.lblText.Name = "lblText";
+            this.lblText.Size = new Size(360, 60);
+            // 
+            // btnYes
+            // 
+            this.btnYes.DialogResult = DialogResult.Yes;
+            this.btnYes.Location = new Point(220, 125);
+            this.btnYes.Name = "btnYes";
+            this.btnYes.Size = new Size(75, 23);
+            // 
+            // btnNo
+            // 
+            this.btnNo.DialogResult = DialogResult.No;
+            this.btnNo.Location = new Point(305, 125);
+            this.btnNo.Name = "btnNo";
+            this.btnNo.Size = new Size(75, 23);
+            // 
+            // ChangeProgramControl
+            // 
+            this.AutoScaleMode = AutoScaleMode.None;
+            this.BackColor = Color.Transparent;
+            this.Controls.Add(this.lblText);
+            this.Controls.Add(this.btnYes);
+            this.Controls.Add(this.btnNo);
+            this.Name = "ChangeProgramControl";
+            this.Size = new Size(400, 165);
+            this.ResumeLayout(false);
+        }
     }
 }

@@ -46,6 +46,15 @@ namespace Dorrevia.HRV.Resources.strings {
             }
         }
         
+        /// <summary>
+        ///   Looks up a localized string similar to The unit does not run the week program. Switch the unit to the week program now?.
+        /// </summary>
+        public static string ChangeProgram_Question {
+            get {
+                return ResourceManager.GetString("ChangeProgram_Question", resourceCulture);
+            }
+        }
+        
         public static string IconBoostToolTip {
             get {
                 return ResourceManager.GetString("IconBoostToolTip", resourceCulture);
