@@ -1,0 +1,99 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DeviceStandIn;
+using Dorrevia.HRV.Driver;
+using Dorrevia.HRV.Driver.Data;
+using Dorrevia.HRV.PCTool;
+using Dorrevia.HRV.PCTool.WeekProgram;
+using Dorrevia.HRV.PCToolUI;
+using Dorrevia.HRV.PCToolUI.Controls;
+using Dorrevia.HRV.PCToolUI.WeekPlanner;
+using Dorrevia.HRV.Resources;
+using Xunit;
+
+namespace HRVPCToolApp.Tests
+{
+    /// <summary>Week planner tab (issue 8), against the stand-in (an a3 unit).</summary>
+    [Collection("App")]
+    public class WeekPlannerTests : IDisposable
+    {
+        private readonly StandInUnit m_unit;
+
+        public WeekPlannerTests(AppFixture fixture)
+        {
+            m_unit = fixture.Unit;
+            DeviceMgr.Current.Open(DeviceAddress.FromIPAddress(AppFixture.Address));
+        }
+
+        public void Dispose()
+        {
+            DeviceMgr.Current.Close();
+        }
+
+        /// <summary>
+        /// An a3 unit turns air flow into a step as flow / 5, between 1 and 100: home is 36 m³/h a
+        /// person, shower and cooking 180, the hour after a shower at least 150 (also across
+        /// midnight), boost gives 100 and heating is not counted.
+        /// </summary>
+        [Theory]
+        [InlineData("none", 10, 10, 1)]
+        [InlineData("home", 10, 10, 22)]
+        [InlineData("cook", 18, 18, 36)]
+        [InlineData("shower", 7, 7, 36)]
+        [InlineData("shower", 7, 8, 30)]
+        [InlineData("shower", 23, 0, 30)]
+        [InlineData("boost", 5, 5, 100)]
+        [InlineData("heating", 3, 3, 1)]
+        public void DayProgramStep(string activity, int hour, int checkedHour, int step)
+        {
+            int[] home = new int[24], shower = new int[24], cook = new int[24], heating = new int[24], boost = new int[24];
+            switch (activity)
+            {
+                case "home": home[hour] = 3; break;
+                case "cook": cook[hour] = 1; break;
+                case "shower": shower[hour] = 1; break;
+                case "boost": boost[hour] = 1; cook[hour] = 1; break;
+                case "heating": heating[hour] = 4; break;
+            }
+
+            int[] program = new WeekProgramCalcEngine(home, shower, cook, heating, boost).CalculateDayProgram();
+
+            Assert.Equal(step, program[checkedHour]);
+        }
+
+        [Theory]
+        [InlineData(true, 5888)]
+        [InlineData(false, 5889)]
+        public void WeekProfileWriteReachesTheUnit(bool weekday, int number)
+        {
+            byte[] profileBefore = m_unit.Store.GetValue(6, number);
+            byte[] modeBefore = m_unit.Store.GetValue(1, 5138);
+            byte[] programBefore = m_unit.Store.GetValue(1, 5536);
+            try
+            {
+                WeekProfile profile = new WeekProfile();
+                for (int hour = 0; hour < 24; hour++)
+                {
+                    profile.SetPercentage(hour, hour * 4);
+                }
+                Device device = DeviceMgr.Current;
+                device.EndWriteWeekProfileSettings(device.BeginWriteWeekProfileSettings(weekday, profile, true, null, null));
+
+                byte[] stored = m_unit.Store.GetValue(6, number);
+                Assert.Equal(24, stored[0]);
+                Assert.Equal(Enumerable.Range(0, 24).Select(h => (byte)(h * 4)), stored.Skip(1).Take(24));
+                Assert.Equal(6, m_unit.Store.ReadByte(1, 5536));
+                Assert.Equal(1, m_unit.Store.ReadByte(1, 5138));
+            }
+            finally
+            {
+                m_unit.Set(6, number, profileBefore);
+                m_unit.Set(1, 5138, modeBefore);
+                m_unit.Set(1, 5536, programBefore);
+            }
+        }
+    }
+}
