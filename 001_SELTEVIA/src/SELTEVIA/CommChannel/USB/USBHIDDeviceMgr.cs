@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using HidSharp;
 using SELTEVIA.Util.Logging;
@@ -39,7 +40,7 @@ namespace SELTEVIA.CommChannel.USB
                 {
                     if (device.GetReportDescriptor().DeviceItems.Any(item => item.Usages.GetAllValues().Contains(wanted)))
                     {
-                        result.Add(new USBHIDDeviceDescriptor(device.DevicePath, device.VendorID, device.ProductID, device.GetSerialNumber()));
+                        result.Add(new USBHIDDeviceDescriptor(device.DevicePath, device.VendorID, device.ProductID, GetSerialNumber(device)));
                     }
                 }
                 catch (Exception ex)
@@ -49,6 +50,19 @@ namespace SELTEVIA.CommChannel.USB
             }
 
             return result;
+        }
+
+        private static string GetSerialNumber(HidDevice device)
+        {
+            // HidSharp throws when the device has no serial number string; such a unit is still listed.
+            try
+            {
+                return device.GetSerialNumber();
+            }
+            catch (IOException)
+            {
+                return string.Empty;
+            }
         }
 
         internal HidDevice Find(USBHIDDeviceDescriptor descriptor)
