@@ -307,8 +307,6 @@ namespace Dorrevia.HRV.PCToolUI.ProgressBar
                 arrow.Add(new Point(markPos + 10, m_y_offset - 15));
             }
 
-            arrow.Add(new Point());
-
             gdi.DrawPolygon(p, arrow.ToArray());
 
             // The mark text goes below the rectangles (23 pixels high), on the side the arrow
