@@ -339,11 +339,13 @@ namespace HRVPCToolApp
                 {
                     // Each page holds one docked control; tabControl_SelectedIndexChanged relies
                     // on Controls[0] of the selected page being castable to IPageControl.
+                    // The page gets its control before it joins the tab control, because adding
+                    // the first page already selects it under Mono.
                     TabPage tp = new TabPage(control.PageCaption);
                     tp.UseVisualStyleBackColor = true;
-                    tabControl.TabPages.Add(tp);
                     control.PageControl.Dock = DockStyle.Fill;
                     tp.Controls.Add(control.PageControl);
+                    tabControl.TabPages.Add(tp);
                 }
             }
             tabControl.Visible = true;

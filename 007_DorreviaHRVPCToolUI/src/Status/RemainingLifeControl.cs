@@ -19,7 +19,9 @@ namespace Dorrevia.HRV.PCToolUI
 
         public RemainingLifeControl()
         {
-            // Red below the change limit, blue above it up to Max (100 %).
+            // Twenty rectangles of 5 % fit the status frame's slots (they end at x 128). Red
+            // below the change limit, blue above it up to Max (100 %).
+            NumberOfRectangles = 20;
             Segments = SEGMENTS.SEGMENTS_2;
             Segment2Value = Max;
         }
