@@ -1,10 +1,15 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using DeviceStandIn;
 using Dorrevia.HRV.Driver;
+using Dorrevia.HRV.Driver.DataPoint;
 using Dorrevia.HRV.PCTool;
 using Dorrevia.HRV.PCToolUI;
+using Dorrevia.HRV.PCToolUI.Controls;
+using Dorrevia.HRV.PCToolUI.Settings;
 using Xunit;
 
 namespace HRVPCToolApp.Tests
@@ -64,23 +69,91 @@ namespace HRVPCToolApp.Tests
             }
         }
 
+        /// <summary>
+        /// The temperature dialog writes the chosen setpoint through Device; the Settings tab then
+        /// draws the setting the write has read back.
+        /// </summary>
         [Theory]
-        [InlineData(TemperatureSetting.Room, 769)]
-        [InlineData(TemperatureSetting.Supply, 5522)]
-        public void TemperatureSettingReachesTheUnit(TemperatureSetting setting, int number)
+        [InlineData(typeof(RoomTemperatureSettingControl), 769)]
+        [InlineData(typeof(SupplyAirTemperatureSettingControl), 5522)]
+        public void TemperatureDialogWritesTheSetting(Type dialogType, int number)
         {
             byte[] before = m_unit.Store.GetValue(1, number);
             try
             {
-                Device device = DeviceMgr.Current;
-                device.EndWriteTemperatureSetting(device.BeginWriteTemperatureSetting(setting, 23, null, null));
+                using (Form form = ShowDialogControl(dialogType))
+                {
+                    Controls<ValueComboBox>(form).Single().SetSelectedValue(23);
+                    Controls<RoundButtonControl>(form).Single(b => b.Name == "btnOK").PerformClick();
+                    WaitFor(() => form.DialogResult == DialogResult.OK);
 
-                Assert.Equal(2300, m_unit.Store.ReadInt16(1, number));
-                Assert.Equal(23, setting == TemperatureSetting.Room ? device.SystemSettings.RoomTemperature.Value : device.SystemSettings.SupplyTemperature.Value);
+                    Assert.Equal(2300, m_unit.Store.ReadInt16(1, number));
+                    Assert.Equal(23, Setting(number).Value);
+                }
             }
             finally
             {
                 m_unit.Set(1, number, before);
+            }
+        }
+
+        /// <summary>
+        /// The dialogs offer only the unit's range (room 10-30, supply 12-25 °C); a setting outside
+        /// it is not selected and OK stays disabled.
+        /// </summary>
+        [Theory]
+        [InlineData(typeof(RoomTemperatureSettingControl), 769, 21, 35)]
+        [InlineData(typeof(SupplyAirTemperatureSettingControl), 5522, 14, 26)]
+        public void TemperatureOutsideTheRangeIsRefused(Type dialogType, int number, int items, int outside)
+        {
+            byte[] before = m_unit.Store.GetValue(1, number);
+            try
+            {
+                m_unit.Set(1, number, "TEMPERATURE", outside.ToString());
+                WaitFor(() => Setting(number).Value == outside);
+                using (Form form = ShowDialogControl(dialogType))
+                {
+                    ValueComboBox temperatures = Controls<ValueComboBox>(form).Single();
+                    Assert.Equal(items, temperatures.Items.Count);
+                    Assert.Null(temperatures.SelectedValueItem);
+                    Assert.False(Controls<RoundButtonControl>(form).Single(b => b.Name == "btnOK").Enabled);
+                }
+            }
+            finally
+            {
+                m_unit.Set(1, number, before);
+            }
+        }
+
+        /// <summary>The setting the Settings tab draws for the parameter (1, number).</summary>
+        private static IntDataPoint Setting(int number)
+        {
+            return number == 769 ? DeviceMgr.Current.SystemSettings.RoomTemperature : DeviceMgr.Current.SystemSettings.SupplyTemperature;
+        }
+
+        /// <summary>A settings dialog in a form of its own, as Dialog.ShowSettings hosts it (not modal here).</summary>
+        private static Form ShowDialogControl(Type dialogType)
+        {
+            Form form = new Form();
+            Control dialog = (Control)Activator.CreateInstance(dialogType);
+            dialog.Dock = DockStyle.Fill;
+            form.Controls.Add(dialog);
+            form.Show();
+            return form;
+        }
+
+        private static IEnumerable<T> Controls<T>(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                if (child is T)
+                {
+                    yield return (T)(object)child;
+                }
+                foreach (T grandChild in Controls<T>(child))
+                {
+                    yield return grandChild;
+                }
             }
         }
     }
