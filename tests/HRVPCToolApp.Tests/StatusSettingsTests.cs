@@ -10,6 +10,7 @@ using Dorrevia.HRV.PCTool;
 using Dorrevia.HRV.PCToolUI;
 using Dorrevia.HRV.PCToolUI.Controls;
 using Dorrevia.HRV.PCToolUI.Settings;
+using Dorrevia.HRV.PCToolUI.Status;
 using Xunit;
 
 namespace HRVPCToolApp.Tests
@@ -42,16 +43,17 @@ namespace HRVPCToolApp.Tests
             }
         }
 
+        /// <summary>The status frame binds its bars to the unit's readings when it loads.</summary>
         [Fact]
         public void StatusBarsShowTheUnitAndFollowIt()
         {
-            Device device = DeviceMgr.Current;
             byte[] filterLife = m_unit.Store.GetValue(1, 5226);
-            using (RemainingLifeControl filter = new RemainingLifeControl())
-            using (FanSpeedControl fan = new FanSpeedControl())
+            using (Form form = new Form())
             {
-                filter.SetDataPoints(device.SystemStatus.RemainingFilterLife, device.SystemSettings.ChangeFilterLimit);
-                fan.SetDataPoints(device.SystemStatus.FanCurrentStep, device.SystemConfiguration.BasicStep);
+                form.Controls.Add(new StatusFrameControl());
+                form.Show();
+                RemainingLifeControl filter = Controls<RemainingLifeControl>(form).Single(c => !c.BatteryIndicator);
+                FanSpeedControl fan = Controls<FanSpeedControl>(form).Single();
                 Assert.Equal("Remaining: 75 %", filter.ProgressText);
                 Assert.Equal("Current step: 2", fan.ProgressText);
                 Assert.Equal(2, fan.MarkValue);
