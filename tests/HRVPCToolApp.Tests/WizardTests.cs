@@ -1,10 +1,15 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using DeviceStandIn;
 using Dorrevia.HRV.Driver;
 using Dorrevia.HRV.PCTool;
 using Dorrevia.HRV.PCTool.Commissioning;
 using Dorrevia.HRV.PCToolUI.PDFReporter;
+using Dorrevia.HRV.PCToolUI.Wizard;
 using Xunit;
 
 namespace HRVPCToolApp.Tests
@@ -15,8 +20,11 @@ namespace HRVPCToolApp.Tests
     [Collection("App")]
     public class WizardTests : IDisposable
     {
+        private readonly StandInUnit m_unit;
+
         public WizardTests(AppFixture fixture)
         {
+            m_unit = fixture.Unit;
             DeviceMgr.Current.Open(DeviceAddress.FromIPAddress(AppFixture.Address));
         }
 
@@ -47,6 +55,69 @@ namespace HRVPCToolApp.Tests
             {
                 File.Delete(file);
             }
+        }
+
+        [Fact]
+        public void WizardGoesThroughItsPagesAndTunesOnlyOnTheBalancingPages()
+        {
+            bool done = false;
+            using (Form form = new Form())
+            using (WizardMainControl wizard = new WizardMainControl())
+            {
+                wizard.Dock = DockStyle.Fill;
+                form.Controls.Add(wizard);
+                form.Show();
+                wizard.WizardDone += delegate { done = true; };
+                Button next = (Button)wizard.Controls["btnNext"];
+                try
+                {
+                    wizard.Start();
+                    Assert.IsType<CommisioningReportPage1>(ShownPage(wizard));
+                    Assert.False(wizard.Controls["btnPrev"].Visible);
+
+                    next.PerformClick();
+                    Assert.IsType<BalacingAirFlow_Attic_Supply>(ShownPage(wizard));
+                    ShownPage(wizard).Controls.OfType<SetStepControl>().Single().Value = 35;
+                    WaitForStore(1, 5184, 35);
+                    WaitForStore(1, 5186, 1);
+
+                    next.PerformClick();
+                    Assert.IsType<BalacingAirFlow_Attic_Exhaust>(ShownPage(wizard));
+                    ShownPage(wizard).Controls.OfType<SetStepControl>().Single().Value = 45;
+                    WaitForStore(1, 5185, 45);
+
+                    next.PerformClick();
+                    Assert.IsType<CommisioningReportFinal>(ShownPage(wizard));
+                    WaitForStore(1, 5186, 0);
+                    Assert.False(done);
+
+                    next.PerformClick();
+                    Assert.True(done);
+                }
+                finally
+                {
+                    wizard.Stop();
+                    m_unit.Set(1, 5184, "BYTE", "20");
+                    m_unit.Set(1, 5185, "BYTE", "20");
+                }
+            }
+        }
+
+        private static Control ShownPage(WizardMainControl wizard)
+        {
+            return wizard.Controls.OfType<UserControl>().Single(page => page.Visible);
+        }
+
+        /// <summary>
+        /// Waits up to 10 s for the device's communication thread to write the value.
+        /// </summary>
+        private void WaitForStore(int endpoint, int number, byte value)
+        {
+            for (int i = 0; (i < 100) && (m_unit.Get(endpoint, number)[0] != value); i++)
+            {
+                Thread.Sleep(100);
+            }
+            Assert.Equal(value, m_unit.Get(endpoint, number)[0]);
         }
 
         private static string PdfText(string file)

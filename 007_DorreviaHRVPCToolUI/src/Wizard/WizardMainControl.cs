@@ -39,6 +39,7 @@ namespace Dorrevia.HRV.PCToolUI.Wizard
         public WizardMainControl()
         {
             m_log = LogManager.GetLogger(this);
+            SuspendLayout();
 
             CommisioningReportPage1 page1 = new CommisioningReportPage1();
             BalacingAirFlow_Attic_Supply supply = new BalacingAirFlow_Attic_Supply();
@@ -59,8 +60,9 @@ namespace Dorrevia.HRV.PCToolUI.Wizard
                 Controls.Add(page);
             }
 
-            m_btnPrev = CreateNavButton(HRVImages.WizardNavPrev, WizardNavigate.Previus);
-            m_btnNext = CreateNavButton(HRVImages.WizardNavNext, WizardNavigate.Next);
+            m_btnPrev = CreateNavButton("btnPrev", HRVImages.WizardNavPrev, WizardNavigate.Previus);
+            m_btnNext = CreateNavButton("btnNext", HRVImages.WizardNavNext, WizardNavigate.Next);
+            ResumeLayout();
         }
 
         #endregion
@@ -90,9 +92,10 @@ namespace Dorrevia.HRV.PCToolUI.Wizard
 
         #region Private Methods
 
-        private ImageButton CreateNavButton(HRVImages image, WizardNavigate direction)
+        private ImageButton CreateNavButton(string name, HRVImages image, WizardNavigate direction)
         {
             ImageButton button = new ImageButton();
+            button.Name = name;
             button.Image = image;
             button.Size = new Size(40, 40);
             button.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
