@@ -338,12 +338,13 @@ namespace HRVPCToolApp
                 foreach (IPageControl control in tabControls)
                 {
                     // Each page holds one docked control; tabControl_SelectedIndexChanged relies
-                    // on Controls[0] of the selected page being castable to IPageControl.
+                    // on Controls[0] of the selected page being castable to IPageControl. Mono raises
+                    // it when the first page is added, so the control goes in before the page does.
                     TabPage tp = new TabPage(control.PageCaption);
                     tp.UseVisualStyleBackColor = true;
-                    tabControl.TabPages.Add(tp);
                     control.PageControl.Dock = DockStyle.Fill;
                     tp.Controls.Add(control.PageControl);
+                    tabControl.TabPages.Add(tp);
                 }
             }
             tabControl.Visible = true;

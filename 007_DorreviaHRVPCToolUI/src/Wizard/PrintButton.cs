@@ -1,6 +1,6 @@
 /*
- * The printer button of the last wizard page: the printer picture scaled into the control, with a
- * hand cursor. A click raises selectionMade, to which the page hooks its save-as-PDF handler.
+ * The printer button of the last wizard page: the printer picture in a square centred in the
+ * control, with a hand cursor. A click raises selectionMade, to which the page hooks its save-as-PDF handler.
  */
 using System;
 using System.Drawing;
@@ -21,7 +21,8 @@ namespace Dorrevia.HRV.PCToolUI.Wizard
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            e.Graphics.DrawImage(ImageMgr.GetInstance().GetHRVImage(HRVImages.SystemPrinter), ClientRectangle);
+            int size = Math.Min(Width, Height);
+            e.Graphics.DrawImage(ImageMgr.GetInstance().GetHRVImage(HRVImages.SystemPrinter), new Rectangle((Width - size) / 2, (Height - size) / 2, size, size));
         }
 
         protected override void OnClick(EventArgs e)
