@@ -126,5 +126,105 @@ namespace Dorrevia.HRV.Resources.strings {
                 return ResourceManager.GetString("SaveDiagnosticsSuccess", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Broadcast node information.
+        /// </summary>
+        public static string ZWaveBroadcastNodeInfo_Caption {
+            get {
+                return ResourceManager.GetString("ZWaveBroadcastNodeInfo_Caption", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Sends the unit's node information to the Z-Wave network, so that other devices can find it.
+        ///
+        ///Press OK to send it..
+        /// </summary>
+        public static string ZWaveBroadcastNodeInfo_Guide {
+            get {
+                return ResourceManager.GetString("ZWaveBroadcastNodeInfo_Guide", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Connect the unit to a controller.
+        /// </summary>
+        public static string ZWaveConnectDorrevia_Caption {
+            get {
+                return ResourceManager.GetString("ZWaveConnectDorrevia_Caption", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Connects the unit to a third-party Z-Wave controller. This is not possible while an AirDial is bound.
+        ///
+        ///Set the controller to add a device, then press OK..
+        /// </summary>
+        public static string ZWaveConnectDorrevia_Guide {
+            get {
+                return ResourceManager.GetString("ZWaveConnectDorrevia_Guide", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Connect a third-party device.
+        /// </summary>
+        public static string ZWaveConnectThirdParty_Caption {
+            get {
+                return ResourceManager.GetString("ZWaveConnectThirdParty_Caption", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Adds a third-party Z-Wave device to the unit's network.
+        ///
+        ///Press OK, then press the connect button on the device..
+        /// </summary>
+        public static string ZWaveConnectThirdParty_Guide {
+            get {
+                return ResourceManager.GetString("ZWaveConnectThirdParty_Guide", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Disconnect the unit from a controller.
+        /// </summary>
+        public static string ZWaveDisconnectDorrevia_Caption {
+            get {
+                return ResourceManager.GetString("ZWaveDisconnectDorrevia_Caption", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Disconnects the unit from a third-party Z-Wave controller. This is not possible while an AirDial is bound.
+        ///
+        ///Set the controller to remove a device, then press OK..
+        /// </summary>
+        public static string ZWaveDisconnectDorrevia_Guide {
+            get {
+                return ResourceManager.GetString("ZWaveDisconnectDorrevia_Guide", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Disconnect a third-party device.
+        /// </summary>
+        public static string ZWaveDisconnectThirdParty_Caption {
+            get {
+                return ResourceManager.GetString("ZWaveDisconnectThirdParty_Caption", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Removes a third-party Z-Wave device from the unit's network.
+        ///
+        ///Press OK, then press the connect button on the device..
+        /// </summary>
+        public static string ZWaveDisconnectThirdParty_Guide {
+            get {
+                return ResourceManager.GetString("ZWaveDisconnectThirdParty_Guide", resourceCulture);
+            }
+        }
     }
 }
