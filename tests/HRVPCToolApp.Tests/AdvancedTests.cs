@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using DeviceStandIn;
 using Dorrevia.HRV.Driver;
@@ -186,6 +187,35 @@ namespace HRVPCToolApp.Tests
                     form.Controls.Add(again);
                     form.Show();
                     Assert.True(Find<RadioButton>(again, "rbOn").Checked);
+                }
+            });
+        }
+
+        /// <summary>
+        /// The Advanced page draws the bypass and cooling entries only for a unit that has them;
+        /// an entry never drawn has no place to click.
+        /// </summary>
+        [Theory]
+        [InlineData(1, true)]
+        [InlineData(0, false)]
+        public void BypassAndCoolingEntriesFollowTheConfiguration(byte exists, bool shown)
+        {
+            Restoring(new[] { 15217, 15488 }, () =>
+            {
+                m_unit.Set(1, 5217, exists);
+                m_unit.Set(1, 5488, exists);
+                DeviceMgr.Current.Close();
+                DeviceMgr.Current.Open(DeviceAddress.FromIPAddress(AppFixture.Address));
+
+                using (Form form = new Form())
+                {
+                    AdvancedMainControl page = new AdvancedMainControl();
+                    form.Controls.Add(page);
+                    form.Show();
+                    page.Refresh();
+                    var places = (System.Collections.Generic.List<System.Drawing.Rectangle>)typeof(AdvancedMainControl)
+                        .GetField("m_listIconRectangles", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page);
+                    Assert.Equal(new[] { true, true, true, shown, shown, true }, places.Take(6).Select(r => !r.IsEmpty));
                 }
             });
         }

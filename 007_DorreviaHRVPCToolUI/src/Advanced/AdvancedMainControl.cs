@@ -172,8 +172,8 @@ namespace Dorrevia.HRV.PCToolUI.Advanced
         private void DrawIcons(Graphics gdi)
         {
             // Decide what to view or not to view
-            m_showBypass = (DeviceMgr.Current.SystemConfiguration.BypassExists.Value == YesNoStatus.No);
-            m_showCooling = (DeviceMgr.Current.SystemConfiguration.NightCoolingExists.Value == YesNoStatus.No);
+            m_showBypass = (DeviceMgr.Current.SystemConfiguration.BypassExists.Value == YesNoStatus.Yes);
+            m_showCooling = (DeviceMgr.Current.SystemConfiguration.NightCoolingExists.Value == YesNoStatus.Yes);
             // When this is true, every icon except diagnostics is skipped, which leaves
             // diagnostics alone at the top position.
             bool disableZWaveAndBoost = DeviceMgr.Current.DeviceInfo.IsProductVersion514 && (DeviceMgr.Current.SystemStatus.CcConnected.Value == YesNoStatus.No);
