@@ -341,9 +341,9 @@ namespace HRVPCToolApp
                     // on Controls[0] of the selected page being castable to IPageControl.
                     TabPage tp = new TabPage(control.PageCaption);
                     tp.UseVisualStyleBackColor = true;
-                    tabControl.TabPages.Add(tp);
                     control.PageControl.Dock = DockStyle.Fill;
                     tp.Controls.Add(control.PageControl);
+                    tabControl.TabPages.Add(tp);
                 }
             }
             tabControl.Visible = true;
