@@ -85,13 +85,13 @@ namespace Dorrevia.HRV.PCToolUI.Advanced
             // 
             // lblGuide
             // 
-            this.lblGuide.Location = new Point(20, 50);
+            this.lblGuide.Location = new Point(20, 45);
             this.lblGuide.Name = "lblGuide";
-            this.lblGuide.Size = new Size(398, 200);
+            this.lblGuide.Size = new Size(400, 80);
             // 
             // btnOK
             // 
-            this.btnOK.Location = new Point(208, 268);
+            this.btnOK.Location = new Point(210, 270);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new Size(100, 30);
             this.btnOK.Click += new EventHandler(this.btnOK_Click);
@@ -99,7 +99,7 @@ namespace Dorrevia.HRV.PCToolUI.Advanced
             // btnCancel
             // 
             this.btnCancel.DialogResult = DialogResult.Cancel;
-            this.btnCancel.Location = new Point(318, 268);
+            this.btnCancel.Location = new Point(320, 270);
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Size = new Size(100, 30);
             // 

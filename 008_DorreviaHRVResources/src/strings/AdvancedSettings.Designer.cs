@@ -128,7 +128,7 @@ namespace Dorrevia.HRV.Resources.strings {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Broadcast node information.
+        ///   Looks up a localized string similar to Send node information.
         /// </summary>
         public static string ZWaveBroadcastNodeInfo_Caption {
             get {
@@ -148,7 +148,7 @@ namespace Dorrevia.HRV.Resources.strings {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Connect the unit to a controller.
+        ///   Looks up a localized string similar to Connect Dorrevia unit.
         /// </summary>
         public static string ZWaveConnectDorrevia_Caption {
             get {
@@ -168,7 +168,7 @@ namespace Dorrevia.HRV.Resources.strings {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Connect a third-party device.
+        ///   Looks up a localized string similar to Connect other unit.
         /// </summary>
         public static string ZWaveConnectThirdParty_Caption {
             get {
@@ -188,7 +188,7 @@ namespace Dorrevia.HRV.Resources.strings {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Disconnect the unit from a controller.
+        ///   Looks up a localized string similar to Disconnect Dorrevia unit.
         /// </summary>
         public static string ZWaveDisconnectDorrevia_Caption {
             get {
@@ -208,7 +208,7 @@ namespace Dorrevia.HRV.Resources.strings {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Disconnect a third-party device.
+        ///   Looks up a localized string similar to Disconnect other unit.
         /// </summary>
         public static string ZWaveDisconnectThirdParty_Caption {
             get {
