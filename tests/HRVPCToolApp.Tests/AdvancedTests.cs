@@ -4,13 +4,13 @@ using System.Reflection;
 using System.Windows.Forms;
 using DeviceStandIn;
 using Dorrevia.HRV.Driver;
-using ZWaveFunctions = Dorrevia.HRV.PCToolUI.Advanced.ZWaveFunctions;
 using Dorrevia.HRV.Driver.Data;
 using Dorrevia.HRV.PCTool;
 using Dorrevia.HRV.PCToolUI;
 using Dorrevia.HRV.PCToolUI.Advanced;
 using Dorrevia.HRV.PCToolUI.Controls;
 using Xunit;
+using ZWaveFunctions = Dorrevia.HRV.PCToolUI.Advanced.ZWaveFunctions;
 
 namespace HRVPCToolApp.Tests
 {
