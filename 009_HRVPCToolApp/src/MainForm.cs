@@ -338,8 +338,7 @@ namespace HRVPCToolApp
                 foreach (IPageControl control in tabControls)
                 {
                     // Each page holds one docked control; tabControl_SelectedIndexChanged relies
-                    // on Controls[0] of the selected page being castable to IPageControl. Mono raises
-                    // it when the first page is added, so the control goes in before the page does.
+                    // on Controls[0] of the selected page being castable to IPageControl.
                     TabPage tp = new TabPage(control.PageCaption);
                     tp.UseVisualStyleBackColor = true;
                     control.PageControl.Dock = DockStyle.Fill;
