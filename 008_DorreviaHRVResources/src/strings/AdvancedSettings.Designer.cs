@@ -110,7 +110,7 @@ namespace Dorrevia.HRV.Resources.strings {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Diagnostics log file sucssesfully created..
+        ///   Looks up a localized string similar to Diagnostics log file successfully created..
         /// </summary>
         public static string SaveDiagnosticsPathDesc {
             get {
@@ -119,7 +119,7 @@ namespace Dorrevia.HRV.Resources.strings {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to File sucssesfully saved .
+        ///   Looks up a localized string similar to File successfully saved.
         /// </summary>
         public static string SaveDiagnosticsSuccess {
             get {

@@ -154,6 +154,8 @@ namespace Dorrevia.HRV.PCTool.WeekProgram
                     }
 
                     m_currentFilePath = filePath;
+                    // The imported program stands for the open unit's own, which ProgramData would load over it otherwise.
+                    m_lastLoadedUnitSerialNumber = DeviceMgr.Current.DeviceInfo.UnitSerialNumber;
                 }
                 else
                 {
