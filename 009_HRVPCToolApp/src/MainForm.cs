@@ -501,12 +501,12 @@ namespace HRVPCToolApp
 
                     m_deviceSelected = true;
 
-                    // For a 514 product version with both AirDial and Cc connected, a waiting
+                    // For a 514 product version with neither AirDial nor Cc connected, a waiting
                     // dialog decides: Abort only suppresses the installer wizard prompt, OK
                     // continues, and any other result forces exit without confirmation.
                     if ((DeviceMgr.Current.DeviceInfo.IsProductVersion514) 
-                        && (DeviceMgr.Current.SystemStatus.AirDialConnected.Value == YesNoStatus.Yes)
-                        && (DeviceMgr.Current.SystemStatus.CcConnected.Value == YesNoStatus.Yes))
+                        && (DeviceMgr.Current.SystemStatus.AirDialConnected.Value == YesNoStatus.No)
+                        && (DeviceMgr.Current.SystemStatus.CcConnected.Value == YesNoStatus.No))
                     {
                         DialogResult wdgRsp = Dialog.ShowCentered(new WaitingForCcOrAirDialControl());
                         switch (wdgRsp)

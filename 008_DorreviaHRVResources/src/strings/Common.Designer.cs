@@ -456,6 +456,15 @@ namespace Dorrevia.HRV.Resources.strings {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Back.
+        /// </summary>
+        public static string Button_Back {
+            get {
+                return ResourceManager.GetString("Button_Back", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Cancel.
         /// </summary>
         public static string Button_Cancel {
@@ -501,6 +510,15 @@ namespace Dorrevia.HRV.Resources.strings {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Next.
+        /// </summary>
+        public static string Button_Next {
+            get {
+                return ResourceManager.GetString("Button_Next", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Next period.
         /// </summary>
         public static string Button_NextPeriod {
@@ -524,6 +542,15 @@ namespace Dorrevia.HRV.Resources.strings {
         public static string Button_OK {
             get {
                 return ResourceManager.GetString("Button_OK", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Remove.
+        /// </summary>
+        public static string Button_Remove {
+            get {
+                return ResourceManager.GetString("Button_Remove", resourceCulture);
             }
         }
         
@@ -791,6 +818,60 @@ namespace Dorrevia.HRV.Resources.strings {
         public static string ETHERNET_Device {
             get {
                 return ResourceManager.GetString("ETHERNET_Device", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to AirDial cable guide.
+        /// </summary>
+        public static string Guide_AirDialCaption {
+            get {
+                return ResourceManager.GetString("Guide_AirDialCaption", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Step 1 of 2: Take the AirDial and its cable, and find the AirDial socket on the unit..
+        /// </summary>
+        public static string Guide_AirDialStep1 {
+            get {
+                return ResourceManager.GetString("Guide_AirDialStep1", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Step 2 of 2: Connect the cable to the AirDial and to the unit as shown. The program goes on by itself when the unit reports the AirDial..
+        /// </summary>
+        public static string Guide_AirDialStep2 {
+            get {
+                return ResourceManager.GetString("Guide_AirDialStep2", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to CC cable guide.
+        /// </summary>
+        public static string Guide_CCCaption {
+            get {
+                return ResourceManager.GetString("Guide_CCCaption", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Step 1 of 2: Connect the cable of the CC to the CC socket on the unit as shown..
+        /// </summary>
+        public static string Guide_CCStep1 {
+            get {
+                return ResourceManager.GetString("Guide_CCStep1", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Step 2 of 2: Link the CC with the unit as the CC manual describes. The program goes on by itself when the unit reports the CC..
+        /// </summary>
+        public static string Guide_CCStep2 {
+            get {
+                return ResourceManager.GetString("Guide_CCStep2", resourceCulture);
             }
         }
         
@@ -1083,7 +1164,7 @@ namespace Dorrevia.HRV.Resources.strings {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Humidity.
+        ///   Looks up a localized string similar to Humidity {0} %.
         /// </summary>
         public static string UnitHumidity {
             get {
