@@ -1,6 +1,8 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Windows.Forms;
 using Dorrevia.HRV.Driver;
 using Dorrevia.HRV.Driver.Data;
 using Dorrevia.HRV.PCTool;
@@ -25,6 +27,59 @@ namespace HRVPCToolApp.Tests
         {
             DeviceLocator.Instance.Locate(false);
             return DeviceLocator.Instance.LocatedDevices.Single(d => AppFixture.Address.Equals(d.DeviceAddress.IPAddress));
+        }
+
+        /// <summary>Waits, pumping messages, until the condition holds or 15 s have passed.</summary>
+        private static void WaitFor(Func<bool> condition)
+        {
+            DateTime end = DateTime.Now.AddSeconds(15);
+            while (!condition() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+        }
+
+        private static T Find<T>(Control control, string name) where T : Control
+        {
+            return (T)control.Controls.Find(name, true).Single();
+        }
+
+        [Theory]
+        [InlineData("0x0011", "ETHERNET_ALARM", 1)]
+        [InlineData("0", "ETHERNET", 0)]
+        public void SelectionListsTheUnitAndFiltersAlarms(string alarmCode, string icon, int listedWithAlarmFilter)
+        {
+            DeviceInfo info = Locate();
+            try
+            {
+                DeviceSettingsMgr.Instance.SetName(info, "Kitchen");
+                m_fixture.Unit.Set(1, 1008, "WORD", alarmCode);
+                using (Form form = new Form())
+                {
+                    SelectDeviceControl control = new SelectDeviceControl();
+                    form.Controls.Add(control);
+                    form.Show();
+                    Button search = Find<Button>(control, "btnSearch");
+                    WaitFor(() => search.Enabled);      // the search that Load starts
+                    search.PerformClick();
+                    WaitFor(() => search.Enabled);
+
+                    ListView list = Find<ListView>(control, "lvDevices");
+                    ListViewItem item = list.Items.Cast<ListViewItem>().Single();
+                    Assert.EndsWith(" - Kitchen", item.Text);
+                    Assert.Equal("ECO 120 Silver", item.SubItems[1].Text);
+                    Assert.Equal("Humidity 45 %", item.SubItems[2].Text);
+                    Assert.Equal(icon, item.ImageKey);
+                    Find<CheckBox>(control, "cbShowOnlyAlarms").Checked = true;
+                    Assert.Equal(listedWithAlarmFilter, list.Items.Count);
+                }
+            }
+            finally
+            {
+                m_fixture.Unit.Set(1, 1008, "WORD", "0");
+                DeviceSettingsMgr.Instance.SetName(info, string.Empty);
+            }
         }
 
         [Theory]
@@ -111,6 +166,30 @@ namespace HRVPCToolApp.Tests
             {
                 m_fixture.Unit.Start();
                 device.Close();
+            }
+        }
+
+        [Fact]
+        public void WaitingDialogEndsWhenTheCcIsConnected()
+        {
+            byte[] cc = m_fixture.Unit.Get(6, 128);
+            m_fixture.Unit.Set(6, 128, "BINDINGENTRY", "0 0 0 0 0xFF");
+            try
+            {
+                DeviceMgr.Current.Open(DeviceAddress.FromIPAddress(AppFixture.Address));
+                using (Form form = new Form())
+                {
+                    form.Controls.Add(new WaitingForCcOrAirDialControl());
+                    form.Show();
+                    m_fixture.Unit.Set(6, 128, cc);
+                    WaitFor(() => form.DialogResult != DialogResult.None);
+                    Assert.Equal(DialogResult.OK, form.DialogResult);
+                }
+            }
+            finally
+            {
+                m_fixture.Unit.Set(6, 128, cc);
+                DeviceMgr.Current.Close();
             }
         }
     }
