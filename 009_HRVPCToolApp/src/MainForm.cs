@@ -119,10 +119,10 @@ namespace HRVPCToolApp
         private void MainForm_Load(object sender, EventArgs e)
         {
             // set formular text
-            Text = string.Format("{0} {1} {2}",
+            Text = string.Format("{0} {1}",
                 Common.ProgramCaption,
-                Common.ProgramCaptionVersion,
-                "1.6.1");
+                string.Format(Common.ProgramCaptionVersion,
+                "1.6.1"));
 
             // Routes all MsgBox calls to ShowMsgBox below, so message boxes appear as centered
             // dialog controls of this form.
