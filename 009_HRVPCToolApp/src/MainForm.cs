@@ -121,8 +121,7 @@ namespace HRVPCToolApp
             // set formular text
             Text = string.Format("{0} {1}",
                 Common.ProgramCaption,
-                string.Format(Common.ProgramCaptionVersion,
-                "1.6.1"));
+                string.Format(Common.ProgramCaptionVersion, "1.6.1"));
 
             // Routes all MsgBox calls to ShowMsgBox below, so message boxes appear as centered
             // dialog controls of this form.
