@@ -106,7 +106,15 @@ namespace HRVPCToolApp.Tests
             bool shown = false;
             using (WhenShown(f => f != m_form && Shows(f, screen), f => { shown = true; f.DialogResult = DialogResult.Cancel; }))
             {
-                m_form.SysCommand(id);
+                try
+                {
+                    m_form.SysCommand(id);
+                }
+                catch (ObjectDisposedException) when (m_form.IsDisposed)
+                {
+                    // Leaving device selection without a unit closes the window; Mono's base
+                    // WndProc then meets the disposed window (Windows's does not).
+                }
             }
             Assert.True(shown || Shows(m_form, screen));
         }
