@@ -339,8 +339,6 @@ namespace HRVPCToolApp
                 {
                     // Each page holds one docked control; tabControl_SelectedIndexChanged relies
                     // on Controls[0] of the selected page being castable to IPageControl.
-                    // The page gets its control before it joins the tab control, because adding
-                    // the first page already selects it under Mono.
                     TabPage tp = new TabPage(control.PageCaption);
                     tp.UseVisualStyleBackColor = true;
                     control.PageControl.Dock = DockStyle.Fill;
