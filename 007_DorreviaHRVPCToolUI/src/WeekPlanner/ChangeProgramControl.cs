@@ -1,8 +1,8 @@
 /*
  * Yes/No question asked before a week profile is written, when the unit does not already run the
  * week program: should the unit be switched to it? The buttons return DialogResult Yes or No, and
- * the caller passes Yes on as the changeRunMode argument of the write. Built like
- * ShowWizardControl, with its layout in code.
+ * the caller passes Yes on as the changeRunMode argument of the write. Laid out as
+ * ShowWizardControl, in code.
  */
 using System.Drawing;
 using System.Windows.Forms;
@@ -38,23 +38,23 @@ namespace Dorrevia.HRV.PCToolUI.WeekPlanner
             // lblText
             // 
             this.lblText.ForeColor = GDI.COLOR_DORREVIA_BLUE;
-            this.lblText.Location = new Point(20, 50);
+            this.lblText.Location = new Point(20, 45);
             this.lblText.Name = "lblText";
-            this.lblText.Size = new Size(360, 60);
+            this.lblText.Size = new Size(320, 60);
             // 
             // btnYes
             // 
             this.btnYes.DialogResult = DialogResult.Yes;
-            this.btnYes.Location = new Point(220, 125);
+            this.btnYes.Location = new Point(130, 135);
             this.btnYes.Name = "btnYes";
-            this.btnYes.Size = new Size(75, 23);
+            this.btnYes.Size = new Size(100, 30);
             // 
             // btnNo
             // 
             this.btnNo.DialogResult = DialogResult.No;
-            this.btnNo.Location = new Point(305, 125);
+            this.btnNo.Location = new Point(240, 135);
             this.btnNo.Name = "btnNo";
-            this.btnNo.Size = new Size(75, 23);
+            this.btnNo.Size = new Size(100, 30);
             // 
             // ChangeProgramControl
             // 
@@ -64,7 +64,7 @@ namespace Dorrevia.HRV.PCToolUI.WeekPlanner
             this.Controls.Add(this.btnYes);
             this.Controls.Add(this.btnNo);
             this.Name = "ChangeProgramControl";
-            this.Size = new Size(400, 165);
+            this.Size = new Size(360, 180);
             this.ResumeLayout(false);
         }
     }
