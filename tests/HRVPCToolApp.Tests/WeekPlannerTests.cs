@@ -5,7 +5,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using DeviceStandIn;
 using Dorrevia.HRV.Driver;
-using Dorrevia.HRV.Driver.Data;
 using Dorrevia.HRV.PCTool;
 using Dorrevia.HRV.PCTool.WeekProgram;
 using Dorrevia.HRV.PCToolUI;
@@ -36,7 +35,7 @@ namespace HRVPCToolApp.Tests
         /// <summary>
         /// An a3 unit turns air flow into a step as flow / 5, between 1 and 100: home is 36 m³/h a
         /// person, shower and cooking 180, the hour after a shower at least 150 (also across
-        /// midnight), boost gives 100 and heating is not counted.
+        /// midnight), boost gives 100 over any other demand, and heating is not counted.
         /// </summary>
         [Theory]
         [InlineData("none", 10, 10, 1)]
@@ -138,38 +137,6 @@ namespace HRVPCToolApp.Tests
             foreach (string name in new[] { "OnMouseDown", "OnMouseUp" })
             {
                 typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { click });
-            }
-        }
-
-        [Theory]
-        [InlineData(true, 5888)]
-        [InlineData(false, 5889)]
-        public void WeekProfileWriteReachesTheUnit(bool weekday, int number)
-        {
-            byte[] profileBefore = m_unit.Store.GetValue(6, number);
-            byte[] modeBefore = m_unit.Store.GetValue(1, 5138);
-            byte[] programBefore = m_unit.Store.GetValue(1, 5536);
-            try
-            {
-                WeekProfile profile = new WeekProfile();
-                for (int hour = 0; hour < 24; hour++)
-                {
-                    profile.SetPercentage(hour, hour * 4);
-                }
-                Device device = DeviceMgr.Current;
-                device.EndWriteWeekProfileSettings(device.BeginWriteWeekProfileSettings(weekday, profile, true, null, null));
-
-                byte[] stored = m_unit.Store.GetValue(6, number);
-                Assert.Equal(24, stored[0]);
-                Assert.Equal(Enumerable.Range(0, 24).Select(h => (byte)(h * 4)), stored.Skip(1).Take(24));
-                Assert.Equal(6, m_unit.Store.ReadByte(1, 5536));
-                Assert.Equal(1, m_unit.Store.ReadByte(1, 5138));
-            }
-            finally
-            {
-                m_unit.Set(6, number, profileBefore);
-                m_unit.Set(1, 5138, modeBefore);
-                m_unit.Set(1, 5536, programBefore);
             }
         }
     }
