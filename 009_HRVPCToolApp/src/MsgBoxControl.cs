@@ -71,28 +71,7 @@ namespace HRVPCToolApp
             Controls.Add(lblText);
             Height = lblText.Bottom + 60;
 
-            DialogResult[] results;
-            switch (e.Buttons)
-            {
-                case MsgBoxButtons.OKCancel:
-                    results = new DialogResult[] { DialogResult.OK, DialogResult.Cancel };
-                    break;
-                case MsgBoxButtons.AbortRetryIgnore:
-                    results = new DialogResult[] { DialogResult.Abort, DialogResult.Retry, DialogResult.Ignore };
-                    break;
-                case MsgBoxButtons.YesNoCancel:
-                    results = new DialogResult[] { DialogResult.Yes, DialogResult.No, DialogResult.Cancel };
-                    break;
-                case MsgBoxButtons.YesNo:
-                    results = new DialogResult[] { DialogResult.Yes, DialogResult.No };
-                    break;
-                case MsgBoxButtons.RetryCancel:
-                    results = new DialogResult[] { DialogResult.Retry, DialogResult.Cancel };
-                    break;
-                default:
-                    results = new DialogResult[] { DialogResult.OK };
-                    break;
-            }
+            DialogResult[] results = MsgBoxHelper.GetDialogResults(e.Buttons);
 
             // Buttons sit in a row at the bottom right, in the order of the enum's name.
             int defaultIndex = Math.Max(0, (int)e.DefaultButton - 1);

@@ -37,28 +37,7 @@ namespace SELTEVIA.UtilUI.Message
 			lblText.SetBounds(textLeft, 12, 408 - textLeft, Math.Max(32, TextRenderer.MeasureText(e.Text, this.Font, new Size(408 - textLeft, 0), TextFormatFlags.WordBreak).Height));
 			base.Controls.Add(lblText);
 			base.ClientSize = new Size(420, lblText.Bottom + 47);
-			DialogResult[] results;
-			switch (e.Buttons)
-			{
-			case MsgBoxButtons.OKCancel:
-				results = new DialogResult[] { DialogResult.OK, DialogResult.Cancel };
-				break;
-			case MsgBoxButtons.AbortRetryIgnore:
-				results = new DialogResult[] { DialogResult.Abort, DialogResult.Retry, DialogResult.Ignore };
-				break;
-			case MsgBoxButtons.YesNoCancel:
-				results = new DialogResult[] { DialogResult.Yes, DialogResult.No, DialogResult.Cancel };
-				break;
-			case MsgBoxButtons.YesNo:
-				results = new DialogResult[] { DialogResult.Yes, DialogResult.No };
-				break;
-			case MsgBoxButtons.RetryCancel:
-				results = new DialogResult[] { DialogResult.Retry, DialogResult.Cancel };
-				break;
-			default:
-				results = new DialogResult[] { DialogResult.OK };
-				break;
-			}
+			DialogResult[] results = MsgBoxHelper.GetDialogResults(e.Buttons);
 			// The buttons are named after their result; a default beyond the last button leaves
 			// the first one the default.
 			for (int i = 0; i < results.Length; i++)

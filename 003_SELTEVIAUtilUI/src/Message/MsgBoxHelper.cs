@@ -5,6 +5,28 @@ namespace SELTEVIA.UtilUI.Message
 {
     public static class MsgBoxHelper
     {
+        /// <summary>
+        /// The results of the buttons a message box shows, in the order of the buttons' name.
+        /// </summary>
+        public static DialogResult[] GetDialogResults(MsgBoxButtons buttons)
+        {
+            switch (buttons)
+            {
+                case MsgBoxButtons.OKCancel:
+                    return new DialogResult[] { DialogResult.OK, DialogResult.Cancel };
+                case MsgBoxButtons.AbortRetryIgnore:
+                    return new DialogResult[] { DialogResult.Abort, DialogResult.Retry, DialogResult.Ignore };
+                case MsgBoxButtons.YesNoCancel:
+                    return new DialogResult[] { DialogResult.Yes, DialogResult.No, DialogResult.Cancel };
+                case MsgBoxButtons.YesNo:
+                    return new DialogResult[] { DialogResult.Yes, DialogResult.No };
+                case MsgBoxButtons.RetryCancel:
+                    return new DialogResult[] { DialogResult.Retry, DialogResult.Cancel };
+                default:
+                    return new DialogResult[] { DialogResult.OK };
+            }
+        }
+
         public static MsgBoxResult GetMsgBoxResult(DialogResult result)
         {
             switch (result)
