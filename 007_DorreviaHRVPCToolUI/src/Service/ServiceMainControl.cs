@@ -167,9 +167,8 @@ namespace Dorrevia.HRV.PCToolUI.Service
 			int remainingFilterLife = systemStatus.RemainingFilterLife.Value;
 			bool remainingFilterLifeIsValid = systemStatus.RemainingFilterLife.IsValid;
 
-			// bypassIsOpen is true exactly when BypassStatus reads OnOffStatus.Off; that case
-			// selects diagRole3c further down.
-			bool bypassIsOpen = DeviceMgr.Current.SystemSettings.BypassStatus.Value == OnOffStatus.Off;
+			// An open bypass reads OnOffStatus.On; that case selects diagRole3c further down.
+			bool bypassIsOpen = DeviceMgr.Current.SystemSettings.BypassStatus.Value == OnOffStatus.On;
 
 			// The device type and serial number are set only here, so they keep their designer
 			// text until the page is first selected.
