@@ -102,6 +102,7 @@ namespace Dorrevia.HRV.PCToolUI.UserManual
             // 
             // UserManualMainControl
             // 
+            this.BackColor = Color.White;
             this.Controls.Add(this.rtbManual);
             this.Name = "UserManualMainControl";
             this.Padding = new Padding(10);
