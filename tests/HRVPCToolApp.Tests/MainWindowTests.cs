@@ -161,14 +161,18 @@ namespace HRVPCToolApp.Tests
         {
             Assert.True(m_form.Keys(Keys.L));
             // The log view runs on a thread of its own and lists the entries logged so far.
-            ListView list = null;
+            int listed = 0;
             Stopwatch watch = Stopwatch.StartNew();
-            while ((list == null || list.Items.Count == 0) && watch.ElapsedMilliseconds < 10000)
+            while (listed == 0 && watch.ElapsedMilliseconds < 30000)
             {
+                System.Threading.Thread.Sleep(100);
                 Form log = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == LogView.Text);
-                list = log == null ? null : (ListView)Find(log, typeof(ListView));
+                if (log != null && log.IsHandleCreated)
+                {
+                    listed = (int)log.Invoke(new Func<int>(() => ((ListView)Find(log, typeof(ListView))).Items.Count));
+                }
             }
-            Assert.NotEmpty(list.Items);
+            Assert.NotEqual(0, listed);
             LogView.Close();
         }
 
