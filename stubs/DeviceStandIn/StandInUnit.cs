@@ -109,6 +109,15 @@ namespace DeviceStandIn
                 Store.SetRaw(1, 1008, BitConverter.GetBytes(code));
                 Write(string.Format("  heating-surface simulation: alarm code (1,1008) = 0x{0:X4}", code));
             }
+            // Away period: the unit reports it active (1,5410) between start (1,5409) and end (1,5408), and active or planned (1,5411) until its end.
+            if (endpoint == 1 && (number == 5408 || number == 5409))
+            {
+                DateTime? start = ParameterStore.DecodeDateTime(Store.GetValue(1, 5409)), end = ParameterStore.DecodeDateTime(Store.GetValue(1, 5408));
+                DateTime now = Store.Clock;
+                bool planned = start.HasValue && end.HasValue && now < end.Value;
+                Store.SetRaw(1, 5410, new byte[] { (byte)(planned && start.Value <= now ? 1 : 0) });
+                Store.SetRaw(1, 5411, new byte[] { (byte)(planned ? 1 : 0) });
+            }
             // ... until the program acknowledges that code through (1,1009).
             if (endpoint == 1 && number == 1009 && value.Length >= 2)
             {
