@@ -529,8 +529,8 @@ namespace HRVPCToolApp
                         }
                     }
 
-                    // The diagnostic label is shown only when the device is addressed over the
-                    // DiagnosticBus type.
+                    // The diagnostic label is shown only when the device is a diagnostics file
+                    // (the FilePath address type).
                     lblDiagnoseMode.Visible = DeviceMgr.Current.DeviceInfo.DeviceAddress.Type == DeviceAddressType.FilePath;
 
                     // Tabs are rebuilt for the newly selected device after the waiting dialog has
