@@ -857,7 +857,8 @@ namespace Dorrevia.HRV.Driver
                     break;
                 case BooleanSetting.Bypass:
                     ReadBypassSettings();
-                    state = m_params.GetValue<Boolean>(1, 5216);
+                    // ReadBypassSettings reads the bypass where the device version keeps it.
+                    state = (m_sysSettings.BypassStatus.Value == OnOffStatus.On);
                     if (on != state)
                     {
                         throw new System.IO.IOException(

@@ -109,6 +109,12 @@ namespace DeviceStandIn
                 Store.SetRaw(1, 1008, BitConverter.GetBytes(code));
                 Write(string.Format("  heating-surface simulation: alarm code (1,1008) = 0x{0:X4}", code));
             }
+            // Bypass: a 514 unit reports the bypass it was set to as its actual bypass (4,5222) and as (1,5214).
+            if (endpoint == 1 && number == 5216 && value.Length > 0)
+            {
+                Store.SetRaw(4, 5222, new byte[] { (byte)(value[0] != 0 ? 0xFF : 0) });
+                Store.SetRaw(1, 5214, new byte[] { (byte)(value[0] != 0 ? 1 : 0) });
+            }
             // Away period: the unit reports it active (1,5410) between start (1,5409) and end (1,5408), and active or planned (1,5411) until its end.
             if (endpoint == 1 && (number == 5408 || number == 5409))
             {

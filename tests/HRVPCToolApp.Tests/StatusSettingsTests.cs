@@ -71,6 +71,25 @@ namespace HRVPCToolApp.Tests
             }
         }
 
+        /// <summary>A bypass switched on through Device is accepted as the unit then reports it (on a 514 unit, its actual bypass).</summary>
+        [Fact]
+        public void BypassWriteIsAcceptedAndShown()
+        {
+            byte[] bypass = m_unit.Store.GetValue(1, 5216), actual = m_unit.Store.GetValue(4, 5222), cooling = m_unit.Store.GetValue(1, 5214);
+            try
+            {
+                DeviceMgr.Current.WriteBooleanSetting(BooleanSetting.Bypass, true);
+                Assert.Equal(1, m_unit.Store.ReadByte(1, 5216));
+                Assert.Equal(Dorrevia.HRV.Driver.Data.OnOffStatus.On, DeviceMgr.Current.SystemSettings.BypassStatus.Value);
+            }
+            finally
+            {
+                m_unit.Set(1, 5216, bypass);
+                m_unit.Set(4, 5222, actual);
+                m_unit.Set(1, 5214, cooling);
+            }
+        }
+
         /// <summary>
         /// The temperature dialog writes the chosen setpoint through Device; the Settings tab then
         /// draws the setting the write has read back.
