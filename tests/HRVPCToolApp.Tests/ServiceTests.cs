@@ -139,7 +139,7 @@ namespace HRVPCToolApp.Tests
                 DataGridView grid = (DataGridView)form.Controls.Find("dgvParameters", true)[0];
                 Func<string> outdoor = () => grid.Rows.Cast<DataGridViewRow>()
                     .Where(r => (byte)r.Cells["Endpoint"].Value == 1 && (ushort)r.Cells["Number"].Value == 820)
-                    .Select(r => (string)r.Cells["Value"].Value).Single();
+                    .Select(r => (string)r.Cells["Value"].Value).SingleOrDefault();
 
                 Assert.Equal(478, grid.Rows.Count);
                 Assert.Equal("8.50 °C", outdoor());
