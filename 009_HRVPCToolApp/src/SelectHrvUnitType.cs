@@ -1,6 +1,6 @@
 /*
  * Shows a two-choice picker whose header and button texts depend on whether the given device's
- * UnitID is HRV350 or HRV400, or something else. Each choice button repeats that test to pick a
+ * UnitID is w1Old or w1New, or something else. Each choice button repeats that test to pick a
  * fixed UnitID. Store then records the pick in the HrvUnitSettings singleton under the device's
  * CCMSerialNumber, saves it and sets the parent form's DialogResult. The DeviceInfo kept by the
  * constructor is read again by the click handlers.
@@ -48,7 +48,7 @@ namespace HRVPCToolApp
             Text = strings.Common.SelectUnitType_Caption;
             btnCancel.Text = strings.Common.Button_Cancel;
 
-            // The same HRV350-or-HRV400 test is repeated in both click handlers; if they diverge,
+            // The same w1Old-or-w1New test is repeated in both click handlers; if they diverge,
             // a button's label no longer matches the value it stores.
             if (deviceInfo.UnitID == UnitID.w1Old || deviceInfo.UnitID == UnitID.w1New)
             {
@@ -106,8 +106,8 @@ namespace HRVPCToolApp
 
         private void btn1_Click(object sender, EventArgs e)
         {
-            // For example, a device reported as HRV400 makes this button store HRV350; any other
-            // UnitID stores ANCILLARY_2.
+            // For example, a device reported as w1New makes this button store w1Old; any other
+            // UnitID stores w2.
             if (m_deviceInfo.UnitID == UnitID.w1Old || m_deviceInfo.UnitID == UnitID.w1New)
             {
                 Store(UnitID.w1Old);
