@@ -9,6 +9,7 @@ using Dorrevia.HRV.Driver.DataPoint;
 using Dorrevia.HRV.PCTool;
 using Dorrevia.HRV.PCToolUI;
 using Dorrevia.HRV.PCToolUI.Controls;
+using Dorrevia.HRV.PCToolUI.ProgressBar;
 using Dorrevia.HRV.PCToolUI.Settings;
 using Dorrevia.HRV.PCToolUI.Status;
 using Xunit;
@@ -67,6 +68,31 @@ namespace HRVPCToolApp.Tests
                 finally
                 {
                     m_unit.Set(1, 5226, filterLife);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Opening the device again resets its data points before they are read: the bars of the
+        /// shown status frame must still paint.
+        /// </summary>
+        [Fact]
+        public void StatusBarsPaintDataPointsWithoutValue()
+        {
+            using (Form form = new Form())
+            {
+                form.Controls.Add(new StatusFrameControl());
+                form.Show();
+                DeviceMgr.Current.Close();
+                Assert.ThrowsAny<Exception>(() => DeviceMgr.Current.Open(DeviceAddress.FromFile("missing.hrv")));
+                Assert.False(DeviceMgr.Current.SystemStatus.FanCurrentStep.IsValid);
+
+                foreach (ProgressBarControl bar in Controls<ProgressBarControl>(form))
+                {
+                    using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(bar.Width, bar.Height))
+                    {
+                        bar.DrawToBitmap(bitmap, bar.ClientRectangle);
+                    }
                 }
             }
         }

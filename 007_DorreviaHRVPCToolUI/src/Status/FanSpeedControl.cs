@@ -21,7 +21,6 @@ namespace Dorrevia.HRV.PCToolUI
             NumberOfRectangles = 20;
             Segments = SEGMENTS.SEGMENTS_1;
             Segment1Color = GDI.COLOR_DORREVIA_BLUE;
-            MarkText = strings.Status.Status_FanSpeedBasicStep;
         }
 
         public void SetDataPoints(IntDataPoint currentStep, IntDataPoint basicStep)
@@ -41,8 +40,11 @@ namespace Dorrevia.HRV.PCToolUI
         /// </summary>
         void DataPoint_ValueChanged(IDataPoint dataPoint, bool validChanged)
         {
-            Value = m_currentStep.Value;
-            MarkValue = m_basicStep.Value;
+            // A data point without a value lights no rectangle, and its mark lies left of the
+            // control, out of sight.
+            Value = m_currentStep.IsValid ? m_currentStep.Value : -Max;
+            MarkValue = m_basicStep.IsValid ? m_basicStep.Value : -Max;
+            MarkText = m_basicStep.IsValid ? strings.Status.Status_FanSpeedBasicStep : string.Empty;
             ProgressText = string.Format("{0}: {1}", strings.Status.Status_FanSpeedCurrentStep, Formatter.DataPointValueToString(m_currentStep));
 
             // The setters do not repaint.

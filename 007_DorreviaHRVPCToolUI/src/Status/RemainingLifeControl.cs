@@ -48,9 +48,11 @@ namespace Dorrevia.HRV.PCToolUI
         /// </summary>
         void DataPoint_ValueChanged(IDataPoint dataPoint, bool validChanged)
         {
-            Value = m_remaining.Value;
-            Segment1Value = m_changeLimit.Value;
-            MarkValue = m_changeLimit.Value;
+            // A data point without a value lights no rectangle, and its mark lies left of the
+            // control, out of sight.
+            Value = m_remaining.IsValid ? m_remaining.Value : -Max;
+            Segment1Value = m_changeLimit.IsValid ? m_changeLimit.Value : -Max;
+            MarkValue = Segment1Value;
 
             if (BatteryIndicator)
             {
@@ -61,6 +63,10 @@ namespace Dorrevia.HRV.PCToolUI
             {
                 ProgressText = string.Format("{0}: {1}", strings.Status.Status_FilterLifeRemaining, Formatter.DataPointValueToString(m_remaining));
                 MarkText = strings.Status.Status_FilterLifeChangeFilters;
+            }
+            if (!m_changeLimit.IsValid)
+            {
+                MarkText = string.Empty;
             }
 
             // The setters do not repaint.
