@@ -715,6 +715,7 @@ namespace SELTEVIA.CommChannel
                 }
                 finally
                 {
+                    m_rxEvent.Close();
                     m_disposed = true;
                     GC.SuppressFinalize(this);
                 }
