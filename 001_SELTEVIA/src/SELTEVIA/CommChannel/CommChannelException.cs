@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.Serialization;
 using SELTEVIA.CommChannel.Properties;
 
 
@@ -24,6 +25,20 @@ namespace SELTEVIA.CommChannel
 		}
 
 		CommChannelException.ErrorCodes m_errorCode;
+
+
+        protected CommChannelException(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+            m_errorCode = (CommChannelException.ErrorCodes)info.GetInt32("ErrorCode");
+        }
+
+
+        public override void GetObjectData(SerializationInfo info, StreamingContext context)
+        {
+            base.GetObjectData(info, context);
+            info.AddValue("ErrorCode", (int)m_errorCode);
+        }
 
 
         public CommChannelException(CommChannelException.ErrorCodes errorCode)
