@@ -142,7 +142,8 @@ namespace SELTEVIA.Util.Logging
         {
             try
             {
-                if (LogEntriesAvailableImpl != null)
+                LogEntryEventHandler handler = LogEntriesAvailableImpl;
+                if (handler != null)
                 {
                     LogEntry[] entries;
                     lock (m_cachedLogQueue)
@@ -150,7 +151,7 @@ namespace SELTEVIA.Util.Logging
                         entries = m_cachedLogQueue.ToArray();
                         m_cachedLogQueue.Clear();
                     }                    
-                    LogEntriesAvailableImpl(entries);
+                    handler(entries);
                 }
             }
             catch (Exception) { }
@@ -209,14 +210,17 @@ namespace SELTEVIA.Util.Logging
                     {}
                     try
                     {
-                        File.AppendAllText(logFilePath, sb.ToString());
+                        if (LogSettings.Instance.LogToFile)
+                        {
+                            File.AppendAllText(logFilePath, sb.ToString());
+                        }
                     }
                     catch (DirectoryNotFoundException)
                     {
                         Directory.CreateDirectory(LogSettings.Instance.LogFilesPath);
                         File.AppendAllText(logFilePath, sb.ToString());
                     }
-                    if ((m_logFileCleanUpCounter++ % 5000) == 0 || (Environment.TickCount - m_lastCleanUpTick) > 1800000) // = 30 Minutes
+                    if (LogSettings.Instance.LogToFile && ((m_logFileCleanUpCounter++ % 5000) == 0 || (Environment.TickCount - m_lastCleanUpTick) > 1800000)) // = 30 Minutes
                     {
                         CleanUp(m_cleanupThreshold);
                         m_lastCleanUpTick = Environment.TickCount;
@@ -235,7 +239,7 @@ namespace SELTEVIA.Util.Logging
                 long totalMegaBytes;
                 long usedMegaBytes = 0;
                 List<FileInfo> fileInfos = new List<FileInfo>();
-                totalMegaBytes = Convert.ToInt64(maxMegaBytes*(1024*1000));
+                totalMegaBytes = Convert.ToInt64(maxMegaBytes*(1024*1024));
                 FileInfo fi;
                 foreach (string file in files)
                 {
