@@ -159,8 +159,9 @@ namespace SELTEVIA.Util.SqlServer {
 
             // Handlers run on the worker thread, not the caller's; with no subscriber the outcome
             // is dropped, and the cancelled flag is always false.
-            if (EnumerateServersCompleted != null) {
-                EnumerateServersCompleted(this, new AsyncCompletedEventArgsEx<IList<BasicSqlServerInfo>>(exception, false, asyncResult.AsyncState, result));
+            var handler = EnumerateServersCompleted;
+            if (handler != null) {
+                handler(this, new AsyncCompletedEventArgsEx<IList<BasicSqlServerInfo>>(exception, false, asyncResult.AsyncState, result));
             }
         }
 
@@ -176,8 +177,9 @@ namespace SELTEVIA.Util.SqlServer {
                 exception = ex;
             }
 
-            if (GetServerVersionCompleted != null) {
-                GetServerVersionCompleted(this, new AsyncCompletedEventArgsEx<SqlServerVersion>(exception, false, asyncResult.AsyncState, result));
+            var handler = GetServerVersionCompleted;
+            if (handler != null) {
+                handler(this, new AsyncCompletedEventArgsEx<SqlServerVersion>(exception, false, asyncResult.AsyncState, result));
             }
         }
 
@@ -191,8 +193,9 @@ namespace SELTEVIA.Util.SqlServer {
                 exception = ex;
             }
 
-            if (GetDetailedServerInfoCompleted != null) {
-                GetDetailedServerInfoCompleted(this, new AsyncCompletedEventArgsEx<DetailedSqlServerInfo>(exception, false, asyncResult.AsyncState, result));
+            var handler = GetDetailedServerInfoCompleted;
+            if (handler != null) {
+                handler(this, new AsyncCompletedEventArgsEx<DetailedSqlServerInfo>(exception, false, asyncResult.AsyncState, result));
             }
         }
 
