@@ -10,6 +10,7 @@ namespace SELTEVIA.UtilUI.Logging
     {
         private static readonly object m_syncObj = new object();
         private static LogViewForm m_logViewForm = null;
+        private static bool m_starting = false;
         private static string m_text = "Log View";
         public static event EventHandler VisibleChanged = null;
 
@@ -48,6 +49,9 @@ namespace SELTEVIA.UtilUI.Logging
             {
                 if (m_logViewForm == null)
                 {
+                    if (m_starting)
+                        return;
+                    m_starting = true;
                     var thread = new Thread(LogViewFormThread) { IsBackground = true };
                     thread.SetApartmentState(ApartmentState.STA);
                     thread.Start();
@@ -80,8 +84,11 @@ namespace SELTEVIA.UtilUI.Logging
         {
             lock (m_syncObj)
             {
-                m_logViewForm = new LogViewForm();
-                m_logViewForm.Text = m_text;
+                m_starting = false;
+                var form = new LogViewForm();
+                form.Text = m_text;
+                var handle = form.Handle;
+                m_logViewForm = form;
             }
 
             try
