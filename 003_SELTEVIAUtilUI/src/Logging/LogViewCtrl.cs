@@ -94,7 +94,7 @@ namespace SELTEVIA.UtilUI.Logging
 			{
 				// With UseShellExecute the folder path is handed to the Windows shell, which opens
 				// it instead of running a program, and any failure is shown in an error box.
-				new Process
+				using (Process process = new Process
 				{
 					StartInfo = 
 					{
@@ -103,7 +103,10 @@ namespace SELTEVIA.UtilUI.Logging
 						CreateNoWindow = false,
 						UseShellExecute = true
 					}
-				}.Start();
+				})
+				{
+					process.Start();
+				}
 			}
 			catch (Exception e2)
 			{
@@ -114,12 +117,22 @@ namespace SELTEVIA.UtilUI.Logging
 		{
 			// Log events may be raised on any thread, and BeginInvoke queues this same call on the
 			// UI thread without blocking the caller.
+			if (base.IsDisposed || base.Disposing)
+			{
+				return;
+			}
 			if (base.InvokeRequired)
 			{
-				base.BeginInvoke(new LogEntryHandler.LogEntryEventHandler(this.LogManager_LogEntriesAvailable), new object[]
+				try
 				{
-					entries
-				});
+					base.BeginInvoke(new LogEntryHandler.LogEntryEventHandler(this.LogManager_LogEntriesAvailable), new object[]
+					{
+						entries
+					});
+				}
+				catch (InvalidOperationException)
+				{
+				}
 				return;
 			}
 			if (this.m_freeze)
