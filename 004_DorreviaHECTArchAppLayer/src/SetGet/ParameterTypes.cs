@@ -81,7 +81,7 @@ namespace Dorrevia.HECTArch.AppLayer.SetGet
         {
             if(obj == null)
             {
-                throw new ArgumentNullException("obj");
+                return false;
             }
 
             Parameter param = obj as Parameter;
