@@ -87,7 +87,7 @@ namespace Dorrevia.HECTArch.AppLayer.SetGet
         {
             if(obj == null)
             {
-                throw new ArgumentNullException("obj");
+                return false;
             }
 
             if(!base.Equals(obj))

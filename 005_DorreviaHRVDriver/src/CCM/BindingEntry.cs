@@ -82,7 +82,7 @@ namespace Dorrevia.HRV.Driver.CCM
 
         public override bool Equals(object obj)
         {
-            if (obj == null) { throw new ArgumentNullException("obj"); }
+            if (obj == null) { return false; }
 
             if (base.Equals(obj) == false) { return false; }
             if (GetType() != obj.GetType()) { return false; }
