@@ -211,11 +211,13 @@ namespace Dorrevia.HRV.Driver.CCM
                 valueChanged = true;
             else if ((m_value != null) && (newValue == null))
                 valueChanged = true;
-            else
+            else if (m_value != null)
             {
                 var comparable = newValue as IComparable;
                 if (comparable != null)
                     valueChanged |= (comparable.CompareTo(m_value) != 0);
+                else if ((m_value is BitArray) || (m_value is IStructuralEquatable))
+                    valueChanged |= ContentsDiffer(m_value, newValue);
                 else
                     valueChanged |= (m_value.ToString().CompareTo(newValue.ToString()) != 0);
             }
@@ -258,6 +260,25 @@ namespace Dorrevia.HRV.Driver.CCM
         public override string ToString()
         {
             return string.Format("[Endpoint: {0}, Number={1}, Type={2}, Value={3}, CCM Version={4}]", Endpoint, Number, Type, Value, CcmVersion);
+        }
+
+        private static bool ContentsDiffer(object oldValue, object newValue)
+        {
+            var oldBits = oldValue as BitArray;
+            var newBits = newValue as BitArray;
+            if ((oldBits != null) && (newBits != null))
+            {
+                if (oldBits.Count != newBits.Count)
+                    return true;
+                for (var i = 0; i < oldBits.Count; i++)
+                {
+                    if (oldBits.Get(i) != newBits.Get(i))
+                        return true;
+                }
+                return false;
+            }
+
+            return !StructuralComparisons.StructuralEqualityComparer.Equals(oldValue, newValue);
         }
 
         private void RaiseUpdatedEvent()
