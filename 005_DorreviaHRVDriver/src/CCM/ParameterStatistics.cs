@@ -204,7 +204,7 @@ namespace Dorrevia.HRV.Driver.CCM
 				}
 				else
 				{
-					m_avg = m_avg - (m_lastValue / m_count) + (value / m_count);
+					m_avg = m_avg - (m_avg / m_count) + (value / m_count);
 				}
 				m_lastValue = value;
 			}
