@@ -224,13 +224,16 @@ namespace Dorrevia.HRV.Driver.CCM
         /// </summary>
         public void ResetARMProcessor()
         {
-            m_commChannel.DiscardReadBuffer();
-            m_commChannel.DiscardWriteBuffer();
+            lock (m_syncRoot)
+            {
+                m_commChannel.DiscardReadBuffer();
+                m_commChannel.DiscardWriteBuffer();
 
-            m_writer.Write((byte)1);
-            m_writer.Write((byte)7);
-            while (m_commChannel.Written < 63) { m_writer.Write(BYTE_PADDING_VALUE); }
-            m_commChannel.Flush();
+                m_writer.Write((byte)1);
+                m_writer.Write((byte)7);
+                while (m_commChannel.Written < 63) { m_writer.Write(BYTE_PADDING_VALUE); }
+                m_commChannel.Flush();
+            }
         }
 
         #region Private methods
