@@ -101,7 +101,10 @@ namespace Dorrevia.HRV.Driver.Data
 		/// </returns>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked
+			{
+				return (StartTime.GetHashCode() * 397) ^ EndTime.GetHashCode();
+			}
 		}
 
 		/// <summary>
