@@ -82,7 +82,7 @@ namespace Dorrevia.HRV.Driver.Data
 		/// <returns>A hash code for this instance, suitable for use in hashing algorithms and data structures like a hash table.</returns>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return unchecked(((MaxStep * 397) ^ Timer) * 397 ^ AutoEnabled.GetHashCode());
 		}
 
 		/// <summary>
