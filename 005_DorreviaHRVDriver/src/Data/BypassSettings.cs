@@ -95,7 +95,15 @@ namespace Dorrevia.HRV.Driver.Data
 		/// <returns>A hash code for this instance, suitable for use in hashing algorithms and data structures like a hash table.</returns>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked
+			{
+				int hash = 17;
+				hash = (hash * 31) + RoomTemperature.GetHashCode();
+				hash = (hash * 31) + OutdoorTemperature.GetHashCode();
+				hash = (hash * 31) + Timer.GetHashCode();
+				hash = (hash * 31) + AutoEnabled.GetHashCode();
+				return hash;
+			}
 		}
 
 		/// <summary>
