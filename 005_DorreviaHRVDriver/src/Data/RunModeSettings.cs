@@ -78,7 +78,7 @@ namespace Dorrevia.HRV.Driver.Data
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return m_runMode.GetHashCode() ^ (m_runMode == RunMode.Program ? m_programNumber : (m_runMode == RunMode.Manual ? m_fanStep : 0));
 		}
 
 		/// <summary>
