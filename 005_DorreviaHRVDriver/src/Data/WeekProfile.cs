@@ -107,7 +107,7 @@ namespace Dorrevia.HRV.Driver.Data
 		/// </returns>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return m_percentages.Aggregate(17, (h, p) => unchecked(h * 31 + p));
 		}
 
 		/// <summary>
