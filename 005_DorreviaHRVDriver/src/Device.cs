@@ -289,6 +289,8 @@ namespace Dorrevia.HRV.Driver
 
             ICommChannel commChannel = null;
 
+            try
+            {
             // Create CommChannel object defined by deviceAddress.
             switch (deviceAddress.Type)
             {
@@ -312,6 +314,13 @@ namespace Dorrevia.HRV.Driver
             }
             commChannel.WriteTimeout = CommChannelReadWriteTimeoutMs;
             commChannel.ReadTimeout = CommChannelReadWriteTimeoutMs;
+            }
+            catch (Exception)
+            {
+                m_state = DeviceState.Closed;
+                RaiseStateChanged();
+                throw;
+            }
 
             // Before opening a connection then reset device info, params, settings, config and status.
             m_deviceInfo.Reset();
@@ -573,6 +582,7 @@ namespace Dorrevia.HRV.Driver
                 catch (Exception exc)
                 {
                     m_log.Error("An error occured saving diagnostics data. to file", exc);
+                    throw;
                 }
                 finally
                 {
@@ -1724,6 +1734,10 @@ namespace Dorrevia.HRV.Driver
                 if (m_sysStatus.RelativeHumidity.Value > HumidityAlarmLimit)
                 {
                     m_sysStatus.HumidityAlarm.SetValue(YesNoStatus.Yes);
+                }
+                else
+                {
+                    m_sysStatus.HumidityAlarm.SetValue(YesNoStatus.No);
                 }
             }
             else

@@ -62,8 +62,8 @@ namespace Dorrevia.HRV.PCToolUI.Advanced
                 string tempPath = ApplicationPaths.GetTempPath("Diagnostics", "Saved");
                 Directory.CreateDirectory(tempPath);
                 m_deviceFilePath = Path.Combine(tempPath, "Device.xml");
-                // SaveDiagnostics logs its own failures without throwing, so a device file left by
-                // an earlier save must not be found and packed instead.
+                // A device file left by an earlier save must not be found and packed when this one
+                // fails.
                 File.Delete(m_deviceFilePath);
 
                 DeviceMgr.Current.BeginSaveDiagnostics(m_deviceFilePath,
