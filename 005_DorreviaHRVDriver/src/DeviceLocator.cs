@@ -64,7 +64,7 @@ namespace Dorrevia.HRV.Driver
          {
             lock (m_deviceInfos)
             {
-               return m_deviceInfos.AsReadOnly();
+               return new List<DeviceInfo>(m_deviceInfos).AsReadOnly();
             }
          }
       }
@@ -184,7 +184,7 @@ namespace Dorrevia.HRV.Driver
                   else if (d1.DeviceAddress.Type == DeviceAddressType.IPAddress)
                      return -2;
                   else if (d1.DeviceAddress.Type == DeviceAddressType.USB)
-                     return -1;
+                     return d2.DeviceAddress.Type == DeviceAddressType.IPAddress ? 1 : -1;
                   else
                      return 1;
 
@@ -318,8 +318,9 @@ namespace Dorrevia.HRV.Driver
             filePath = Path.Combine(tempPath, "HRV a3 250 Diagnostic.xml");
             Directory.CreateDirectory(tempPath);
 
+            using (Stream inputStream = assembly.GetManifestResourceStream("Dorrevia.HRV.Driver.Resources.HRV a3 250 Diagnostic.xml"))
             using (FileStream outputStream = File.Create(filePath))
-               CopyStream(assembly.GetManifestResourceStream("Dorrevia.HRV.Driver.Resources.HRV a3 250 Diagnostic.xml"), outputStream);
+               CopyStream(inputStream, outputStream);
 
             m_demoFilePaths.Add(filePath);
          }
@@ -375,15 +376,24 @@ namespace Dorrevia.HRV.Driver
          /// <value>An <see cref="ICollection{T}"/> instance containing <see cref="IPAddress"/> instances.</value>
          public ICollection<IPAddress> IPAddresses
          {
-            get { return m_ipAddresses; }
+            get
+            {
+               lock (m_ipAddresses)
+               {
+                  return new List<IPAddress>(m_ipAddresses);
+               }
+            }
          }
 
          /// <summary>Adds the specified IP address.</summary>
          /// <param name="ipAddress">The IP address. May not be <c>null</c>.</param>
          public void AddIPAddress(IPAddress ipAddress)
          {
-            if (!m_ipAddresses.Contains(ipAddress))
-               m_ipAddresses.Add(ipAddress);
+            lock (m_ipAddresses)
+            {
+               if (!m_ipAddresses.Contains(ipAddress))
+                  m_ipAddresses.Add(ipAddress);
+            }
          }
       }
 
