@@ -139,8 +139,8 @@ namespace Dorrevia.HRV.PCTool.WeekProgram
                     pressure = -3.783/1.0E9*Math.Pow(flow, 4) + 0.0008*Math.Pow(flow, 2) + 0.2814*flow - 4.85;
                     break;
                 case UnitID.w2:
-                    pressure = -1.36/1.0E9*Math.Pow(flow, 4) + 0.0006*Math.Pow(flow, 2) + 0 -
-                               228*flow - 2.695;
+                    pressure = -1.36/1.0E9*Math.Pow(flow, 4) + 0.0006*Math.Pow(flow, 2) +
+                               0.228*flow - 2.695;
                     break;
                 case UnitID.w2a2Unspecified:
                 case UnitID.n1:
