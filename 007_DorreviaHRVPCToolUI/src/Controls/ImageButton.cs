@@ -148,6 +148,7 @@ namespace Dorrevia.HRV.PCToolUI.Controls
                     
                     // need to set color transparent
                     graphics.DrawImage(image, new Rectangle(0, 0, Height - 1, Height - 1), 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, imgAttr);
+                    imgAttr.Dispose();
                 }
                 else
                 {
@@ -168,6 +169,7 @@ namespace Dorrevia.HRV.PCToolUI.Controls
                     // 40 size it has x 48, width 230 - 48 - 1 = 181 and height 39; offset is
                     // always 0.
                     graphics.DrawString(Text, Font, brush, new RectangleF(Height + 8 + offset, offset, Width - (Height + 8) - 1, Height - 1), format);
+                    format.Dispose();
                 }
             }
         }

@@ -260,7 +260,9 @@ namespace Dorrevia.HRV.PCToolUI.ProgressBar
 
             StringFormat progressFormat = new StringFormat();
             progressFormat.Alignment = StringAlignment.Far;
-            gdi.DrawString(m_progressText, m_progressTextFont, new SolidBrush(m_prgressTextColor), Width, 0, progressFormat);
+            using (SolidBrush brush = new SolidBrush(m_prgressTextColor))
+                gdi.DrawString(m_progressText, m_progressTextFont, brush, Width, 0, progressFormat);
+            progressFormat.Dispose();
         }
 
         private void DrawMark(Graphics gdi, int progressBarPixels)
@@ -308,12 +310,15 @@ namespace Dorrevia.HRV.PCToolUI.ProgressBar
             }
 
             gdi.DrawPolygon(p, arrow.ToArray());
+            p.Dispose();
 
             // The mark text goes below the rectangles (23 pixels high), on the side the arrow
             // points to: starting at the stem, or ending at it past the middle.
             StringFormat markFormat = new StringFormat();
             markFormat.Alignment = (Math.Round(m_markValue * pixelsPercent) > (progressBarPixels / 2)) ? StringAlignment.Far : StringAlignment.Near;
-            gdi.DrawString(m_markText, m_marTextFont, new SolidBrush(m_markTextColor), markPos, m_y_offset + 25, markFormat);
+            using (SolidBrush brush = new SolidBrush(m_markTextColor))
+                gdi.DrawString(m_markText, m_marTextFont, brush, markPos, m_y_offset + 25, markFormat);
+            markFormat.Dispose();
         }
 
         private Brush GetRectangleBrush(int position)
