@@ -58,15 +58,17 @@ namespace Dorrevia.HRV.PCToolUI.Controls
 
 		private void DrawRoundedRectangle(Graphics gdi, Rectangle r, int d, Pen p)
 		{
-			gdi.FillRectangle(new SolidBrush(Color.Transparent), -1, -1, this.Width + 1, this.Height + 1);
-			GraphicsPath gp = new GraphicsPath();
-
-			gp.AddArc(r.X, r.Y, d, d, 180, 90);
-			gp.AddArc(r.X + r.Width - d, r.Y, d, d, 270, 90);
-			gp.AddArc(r.X + r.Width - d, r.Y + r.Height - d, d, d, 0, 90);
-			gp.AddArc(r.X, r.Y + r.Height - d, d, d, 90, 90);
-			gp.AddLine(r.X, r.Y + r.Height - d, r.X, r.Y + d / 2);
-			gdi.DrawPath(p, gp);
+			using (SolidBrush brush = new SolidBrush(Color.Transparent))
+				gdi.FillRectangle(brush, -1, -1, this.Width + 1, this.Height + 1);
+			using (GraphicsPath gp = new GraphicsPath())
+			{
+				gp.AddArc(r.X, r.Y, d, d, 180, 90);
+				gp.AddArc(r.X + r.Width - d, r.Y, d, d, 270, 90);
+				gp.AddArc(r.X + r.Width - d, r.Y + r.Height - d, d, d, 0, 90);
+				gp.AddArc(r.X, r.Y + r.Height - d, d, d, 90, 90);
+				gp.AddLine(r.X, r.Y + r.Height - d, r.X, r.Y + d / 2);
+				gdi.DrawPath(p, gp);
+			}
 		}
 
 		#endregion   
