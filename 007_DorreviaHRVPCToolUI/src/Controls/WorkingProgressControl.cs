@@ -56,6 +56,20 @@ namespace Dorrevia.HRV.PCToolUI.Controls
             m_timer.Enabled = true;
             m_timer.Start();
         }
+
+        /// <summary>
+        /// Stops and releases the animation timer
+        /// </summary>
+        /// <param name="disposing">true when called from Dispose</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && m_timer != null)
+            {
+                m_timer.Stop();
+                m_timer.Dispose();
+            }
+            base.Dispose(disposing);
+        }
         #endregion
 
         /// <summary>
@@ -130,13 +144,15 @@ namespace Dorrevia.HRV.PCToolUI.Controls
                 Bitmap image = m_images[m_imageNo - 1];
 
                 // Get the background color of the image from the last pixel
-                ImageAttributes imgAttr = new ImageAttributes();
-                // The colour of the bottom-right pixel is keyed as transparent, and the frame is
-                // scaled to the full control size.
-                imgAttr.SetColorKey(image.GetPixel(image.Width - 1, image.Height - 1), image.GetPixel(image.Width - 1, image.Height - 1));
-                graphics.Clear(BackColor);
-                // need to set color transparent
-                graphics.DrawImage(image, new Rectangle(0, 0, Size.Width, Size.Height), 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, imgAttr);
+                using (ImageAttributes imgAttr = new ImageAttributes())
+                {
+                    // The colour of the bottom-right pixel is keyed as transparent, and the frame is
+                    // scaled to the full control size.
+                    imgAttr.SetColorKey(image.GetPixel(image.Width - 1, image.Height - 1), image.GetPixel(image.Width - 1, image.Height - 1));
+                    graphics.Clear(BackColor);
+                    // need to set color transparent
+                    graphics.DrawImage(image, new Rectangle(0, 0, Size.Width, Size.Height), 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, imgAttr);
+                }
             }
         }
 
