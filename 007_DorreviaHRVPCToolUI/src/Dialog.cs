@@ -40,7 +40,10 @@ namespace Dorrevia.HRV.PCToolUI
             form.Size = new Size(440, 320);
             control.Dock = DockStyle.Fill;
             form.Controls.Add(control);
-            return form.ShowDialog(m_mainForm);
+            DialogResult result = form.ShowDialog(m_mainForm);
+            form.Controls.Remove(control);
+            form.Dispose();
+            return result;
         }
 
         public static DialogResult ShowCentered(IWin32Window owner, DialogControl control)
@@ -54,7 +57,10 @@ namespace Dorrevia.HRV.PCToolUI
             form.Location = new Point(m_mainForm.Location.X + m_mainForm.Width / 2 - control.Width / 2, m_mainForm.Location.Y + m_mainForm.Height / 2 - control.Height / 2 + 30);
             control.Dock = DockStyle.Fill;
             form.Controls.Add(control);
-            return form.ShowDialog(owner);
+            DialogResult result = form.ShowDialog(owner);
+            form.Controls.Remove(control);
+            form.Dispose();
+            return result;
         }
 
         public static DialogResult ShowCentered(DialogControl control)
