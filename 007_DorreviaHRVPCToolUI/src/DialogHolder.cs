@@ -98,7 +98,10 @@ namespace Dorrevia.HRV.PCToolUI
                 m_dlgForm.Controls.Add( control );
 
                 // Blocks until the form closes, then hands its result to the caller.
-                return m_dlgForm.ShowDialog();
+                DialogResult formResult = m_dlgForm.ShowDialog();
+                m_dlgForm.Controls.Remove( control );
+                m_dlgForm.Dispose();
+                return formResult;
             }
             else
             {
@@ -126,6 +129,11 @@ namespace Dorrevia.HRV.PCToolUI
                 m_dlgSettings.TopMost = topMost;
                 m_dlgSettings.AddControl( control, caption );
                 DialogResult result = m_dlgSettings.ShowDialog();
+                if( control.Parent != null )
+                {
+                    control.Parent.Controls.Remove( control );
+                }
+                m_dlgSettings.Dispose();
                 // The field holds the window only while ShowDialog blocks, so after it returns the
                 // next call has no earlier window to clear.
                 m_dlgSettings = null;
