@@ -143,7 +143,7 @@ namespace Dorrevia.HRV.PCToolUI
         [Category("Drawing Settings"),
          Description("Sets the height of the header"),
          Browsable(true),
-         DefaultValue(20)]
+         DefaultValue(25)]
         public int HeaderHeight
         {
             get
@@ -163,7 +163,7 @@ namespace Dorrevia.HRV.PCToolUI
         [Category("Drawing Settings"),
          Description("Sets the height of the header"),
          Browsable(true),
-         DefaultValue(20)]
+         DefaultValue(10)]
         public int CornerSize
         {
             get
