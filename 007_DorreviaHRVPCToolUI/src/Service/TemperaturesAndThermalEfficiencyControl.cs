@@ -76,6 +76,7 @@ namespace Dorrevia.HRV.PCToolUI.Service
         private DataPointLabel lblTemperatureBeforeAfterHeaterWaterValue;
         private DataPointLabel lblTemperatureAfterAfterHeaterWaterValue;
         private DataPointLabel lblAfterHeaterWaterActiveValue;
+        private bool statusSubscribed;
 
         /// <summary>
         /// Only builds the layout. Nothing here touches DeviceMgr, so the control can be
@@ -123,6 +124,7 @@ namespace Dorrevia.HRV.PCToolUI.Service
             DeviceMgr.Current.SystemStatus.GeothermalSurfaceStatus.ValueChanged += new DataPointValueChangedEventHandler(Status_ValueChanged);
             DeviceMgr.Current.SystemStatus.ElectricAfterheaterStatus.ValueChanged += new DataPointValueChangedEventHandler(Status_ValueChanged);
             DeviceMgr.Current.SystemStatus.WaterAfterheaterStatus.ValueChanged += new DataPointValueChangedEventHandler(Status_ValueChanged);
+            statusSubscribed = true;
 
             // Safe to call with null and false because the handler never reads its parameters.
             // Without this call, the labels would keep their designer Enabled state until the
@@ -194,6 +196,14 @@ namespace Dorrevia.HRV.PCToolUI.Service
             if (disposing && components != null)
             {
                 components.Dispose();
+            }
+            if (disposing && statusSubscribed && DeviceMgr.Current != null)
+            {
+                DeviceMgr.Current.SystemStatus.ElectricPreheaterStatus.ValueChanged -= new DataPointValueChangedEventHandler(Status_ValueChanged);
+                DeviceMgr.Current.SystemStatus.GeothermalSurfaceStatus.ValueChanged -= new DataPointValueChangedEventHandler(Status_ValueChanged);
+                DeviceMgr.Current.SystemStatus.ElectricAfterheaterStatus.ValueChanged -= new DataPointValueChangedEventHandler(Status_ValueChanged);
+                DeviceMgr.Current.SystemStatus.WaterAfterheaterStatus.ValueChanged -= new DataPointValueChangedEventHandler(Status_ValueChanged);
+                statusSubscribed = false;
             }
             base.Dispose(disposing);
         }
