@@ -178,6 +178,11 @@ namespace Dorrevia.HRV.PCToolUI.Advanced
             // diagnostics alone at the top position.
             bool disableZWaveAndBoost = DeviceMgr.Current.DeviceInfo.IsProductVersion514 && (DeviceMgr.Current.SystemStatus.CcConnected.Value == YesNoStatus.No);
 
+            for (int i = 0; i < m_listIconRectangles.Count; i++)
+            {
+                m_listIconRectangles[i] = Rectangle.Empty;
+            }
+
             // In order to add next icon
             int yPos = m_yOffset;
 
@@ -305,6 +310,7 @@ namespace Dorrevia.HRV.PCToolUI.Advanced
 
                 // Draw icon
                 gdi.DrawImage(hrvBMP, p_rect, 0, 0, hrvBMP.Width, hrvBMP.Height, GraphicsUnit.Pixel, p_imgAtt);
+                p_imgAtt.Dispose();
 
                 // Calculate mid text position
                 SizeF p_sizeText = gdi.MeasureString(text, m_fontIconTextBold);
@@ -314,7 +320,7 @@ namespace Dorrevia.HRV.PCToolUI.Advanced
                 int midTextPos = yPos + m_iconHeight / 2 - System.Convert.ToInt32(Math.Round(p_sizeText.Height / 2));
 
                 // Draw text to the right
-                gdi.DrawString(text, m_fontIconTextBold, new SolidBrush(Color.Black), m_xOffset + m_iconWidth + 15, midTextPos);
+                gdi.DrawString(text, m_fontIconTextBold, Brushes.Black, m_xOffset + m_iconWidth + 15, midTextPos);
 
             }
         }

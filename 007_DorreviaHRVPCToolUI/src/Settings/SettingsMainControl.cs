@@ -214,6 +214,11 @@ namespace Dorrevia.HRV.PCToolUI.Settings
 			m_showRoomTemp = (sysSetting.CanSetRoomTemperature.Value == YesNoStatus.Yes);
 			m_showSupplyTemp = (sysSetting.CanSetSupplyTemperature.Value == YesNoStatus.Yes);
 
+			for (int i = 0; i < m_listIconRectangles.Count; i++)
+			{
+				m_listIconRectangles[i] = Rectangle.Empty;
+			}
+
 			int yPos = m_yOffset;
 			for (int i = 0; i < 6; i++)
 			{
@@ -347,6 +352,8 @@ namespace Dorrevia.HRV.PCToolUI.Settings
 
 			gdi.DrawString(title, m_fontIconTextBold, brushText, titleRect, tempAlign);
 			gdi.DrawString(tempDescription.ToString(), m_fontIconTextBold, brushText, rectWeather, tempAlign);
+			brushText.Dispose();
+			tempAlign.Dispose();
 		}
 
 		/// <summary>
@@ -423,12 +430,13 @@ namespace Dorrevia.HRV.PCToolUI.Settings
 			}
 
 			gdi.DrawImage(bitmapIcon, target, 0, 0, bitmapIcon.Width, bitmapIcon.Height, GraphicsUnit.Pixel, attributes);
+			attributes.Dispose();
 
 			SizeF textSize = gdi.MeasureString(text, m_fontIconTextBold);
 			int textY = yPos + m_iconHeight / 2 - Convert.ToInt32(Math.Round(textSize.Height / 2));
 			// The caption starts at x = 75, the same x as the guide line, and is centred
 			// vertically on the icon.
-			gdi.DrawString(text, m_fontIconTextBold, new SolidBrush(Color.Black), m_xOffset + m_iconWidth + 15, textY);
+			gdi.DrawString(text, m_fontIconTextBold, Brushes.Black, m_xOffset + m_iconWidth + 15, textY);
 		}
 
 		/// <summary>
