@@ -84,6 +84,7 @@ namespace Dorrevia.HRV.PCToolUI.Settings
         {
             cbTemperature.Enabled = !working;
             btnCancel.Enabled = !working;
+            btnOK.Enabled = !working && (cbTemperature.SelectedValueItem != null);
             UseWaitCursor = working;
         }
     }
