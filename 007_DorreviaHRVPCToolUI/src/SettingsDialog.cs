@@ -111,6 +111,7 @@ namespace Dorrevia.HRV.PCToolUI
             {
                 // The dialog closes as Cancel only when content was removed; an already empty
                 // dialog keeps its current result.
+                m_isEmpty = true;
                 DialogResult = System.Windows.Forms.DialogResult.Cancel;
             }
         }
