@@ -57,6 +57,7 @@ namespace Dorrevia.HRV.PCToolUI.Status
             m_device.SystemStatus.ExtractTemperature.ValueChanged += ExtractTemperature_ValueChanged;
             m_device.SystemStatus.RoomTemperature.ValueChanged += RoomTemperature_ValueChanged;
             m_device.SystemStatus.RelativeHumidity.ValueChanged += RelativeHumidity_ValueChanged;
+            Disposed += HouseControl_Disposed;
 
             // Seeds every string with the current value before any change event arrives. The
             // handlers ignore both arguments, so the false flag has no effect.
@@ -68,6 +69,16 @@ namespace Dorrevia.HRV.PCToolUI.Status
             RelativeHumidity_ValueChanged(m_device.SystemStatus.RelativeHumidity, false);
 
             InitializeTooltip();
+        }
+
+        private void HouseControl_Disposed(object sender, EventArgs e)
+        {
+            m_device.SystemStatus.OutdoorTemperature.ValueChanged -= OutdoorTemperature_ValueChanged;
+            m_device.SystemStatus.SupplyTemperature.ValueChanged -= SupplyTemperature_ValueChanged;
+            m_device.SystemStatus.ExhaustTemperature.ValueChanged -= ExhaustTemperature_ValueChanged;
+            m_device.SystemStatus.ExtractTemperature.ValueChanged -= ExtractTemperature_ValueChanged;
+            m_device.SystemStatus.RoomTemperature.ValueChanged -= RoomTemperature_ValueChanged;
+            m_device.SystemStatus.RelativeHumidity.ValueChanged -= RelativeHumidity_ValueChanged;
         }
 
         void HouseControl_MouseEnter(object sender, EventArgs e)
@@ -156,6 +167,7 @@ namespace Dorrevia.HRV.PCToolUI.Status
             // The whole source bitmap is scaled into a fixed 294 by 363 rectangle, matching the
             // control's designer size.
             gdi.DrawImage(houseBitmap, destRect, 0, 0, houseBitmap.Width, houseBitmap.Height, GraphicsUnit.Pixel, imgAttributes);
+            imgAttributes.Dispose();
 
             // Value Text (without frame!)
             gdi.DrawString(m_outdoorTemp, m_fontValues, Brushes.Black, 40f, 33f);
