@@ -44,6 +44,15 @@ namespace Dorrevia.HRV.PCToolUI.Controls
         //--------------------------------------------------------------------------------
         // Private methods
         //--------------------------------------------------------------------------------
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                SetDataPoint(null);
+            }
+            base.Dispose(disposing);
+        }
+
         private void SetDataPoint(IDataPoint dataPoint)
         {
             if (m_dataPoint != null)

@@ -596,6 +596,14 @@ namespace Dorrevia.HRV.PCToolUI.Settings
 			{
 				components.Dispose();
 			}
+			if (disposing)
+			{
+				DeviceMgr.Current.SystemStatus.RunMode.ValueChanged -= new DataPointValueChangedEventHandler(device_valueChanged);
+				DeviceMgr.Current.SystemSettings.BypassStatus.ValueChanged -= new DataPointValueChangedEventHandler(device_valueChanged);
+				DeviceMgr.Current.SystemSettings.BoostStatus.ValueChanged -= new DataPointValueChangedEventHandler(device_valueChanged);
+				DeviceMgr.Current.SystemStatus.AwayPeriodActiveOrPlanned.ValueChanged -= new DataPointValueChangedEventHandler(device_valueChanged);
+				DeviceMgr.Current.SystemSettings.Away.ValueChanged -= new DataPointValueChangedEventHandler(device_valueChanged);
+			}
 			base.Dispose(disposing);
 		}
 

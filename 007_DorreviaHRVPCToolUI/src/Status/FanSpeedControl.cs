@@ -35,6 +35,16 @@ namespace Dorrevia.HRV.PCToolUI
             DataPoint_ValueChanged(m_currentStep, false);
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && m_currentStep != null)
+            {
+                m_currentStep.ValueChanged -= DataPoint_ValueChanged;
+                m_basicStep.ValueChanged -= DataPoint_ValueChanged;
+            }
+            base.Dispose(disposing);
+        }
+
         /// <summary>
         /// Reads both data points again, whichever of them changed.
         /// </summary>

@@ -43,6 +43,16 @@ namespace Dorrevia.HRV.PCToolUI
             DataPoint_ValueChanged(m_remaining, false);
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && m_remaining != null)
+            {
+                m_remaining.ValueChanged -= DataPoint_ValueChanged;
+                m_changeLimit.ValueChanged -= DataPoint_ValueChanged;
+            }
+            base.Dispose(disposing);
+        }
+
         /// <summary>
         /// Reads both data points again, whichever of them changed.
         /// </summary>

@@ -25,6 +25,7 @@ namespace Dorrevia.HRV.PCToolUI.Status {
 
     public class StatusIconsControl : UserControl {
         private IContainer        components;
+        private bool              handlersAttached;
         private FlowLayoutPanel   flowLayoutPanel1;
         /// <summary>
         /// Shown whenever the alarm icon is hidden; see ShowAlarm.
@@ -56,6 +57,7 @@ namespace Dorrevia.HRV.PCToolUI.Status {
             // Suspending the flow panel lets the many visibility changes below be arranged
             // together at ResumeLayout instead of after each one.
             flowLayoutPanel1.SuspendLayout();
+            handlersAttached = true;
             DeviceMgr.Current.SystemStatus.AlarmActive.ValueChanged       += AlarmActive_ValueChanged;
             // The manual call with validChanged false applies the current value; without it the
             // icon keeps its designer state until the device next reports a change.
@@ -307,6 +309,21 @@ namespace Dorrevia.HRV.PCToolUI.Status {
         protected override void Dispose(bool disposing) {
             if (disposing && (components != null)) {
                 components.Dispose();
+            }
+            if (disposing && handlersAttached) {
+                handlersAttached = false;
+                DeviceMgr.Current.SystemStatus.AlarmActive.ValueChanged -= AlarmActive_ValueChanged;
+                DeviceMgr.Current.SystemStatus.RunMode.ValueChanged -= RunMode_ValueChanged;
+                DeviceMgr.Current.SystemStatus.DefrostActive.ValueChanged -= DefrostActive_ValueChanged;
+                DeviceMgr.Current.SystemStatus.CookingHoodActive.ValueChanged -= CookingHoodActive_ValueChanged;
+                DeviceMgr.Current.SystemStatus.AwayPeriodActive.ValueChanged -= AwayPeriodActive_ValueChanged;
+                DeviceMgr.Current.SystemStatus.GeothermalSurfaceStatus.ValueChanged -= GeothermalSurface_ValueChanged;
+                DeviceMgr.Current.SystemStatus.ElectricPreheaterStatus.ValueChanged -= ElectricPreheater_ValueChanged;
+                DeviceMgr.Current.SystemStatus.ElectricAfterheaterStatus.ValueChanged -= Afterheater_ValueChanged;
+                DeviceMgr.Current.SystemStatus.WaterAfterheaterStatus.ValueChanged -= Afterheater_ValueChanged;
+                DeviceMgr.Current.SystemSettings.BoostStatus.ValueChanged -= BoostStatus_ValueChanged;
+                DeviceMgr.Current.SystemSettings.BypassStatus.ValueChanged -= BypassStatus_ValueChanged;
+                DeviceMgr.Current.SystemStatus.HumidityAlarm.ValueChanged -= HumidityAlarm_ValueChanged;
             }
             base.Dispose(disposing);
         }

@@ -156,6 +156,9 @@ namespace Dorrevia.HRV.PCToolUI.TrendCurve {
             if (disposing && (components != null)) {
                 components.Dispose();
             }
+            if (disposing && m_trendCurve != null) {
+                m_trendCurve.Changed -= new EventHandler(m_trendCurve_Changed);
+            }
             base.Dispose(disposing);
         }
 
