@@ -111,7 +111,7 @@ namespace Dorrevia.HRV.PCToolUI.TrendCurve {
             // curves stop counting toward the temperature range, and then repaints.
             if (m_enabledValues[valueType] != enabled) {
                 m_enabledValues[valueType] = enabled;
-                CalculateValueRange();
+                if (m_trendCurve != null) CalculateValueRange();
                 this.Invalidate();
             }
         }
@@ -427,14 +427,17 @@ namespace Dorrevia.HRV.PCToolUI.TrendCurve {
                 // The plot is split into equal slices, one per item, counted from the right edge.
                 // For example, 400 pixels and 100 items give 4-pixel slices, and a mouse 10 pixels
                 // left of the right edge picks index 2.
-                float itemWidth = m_rcData.Width / m_trendCurve.ValidItems.Count;
-                int itemIndex = Convert.ToInt32(Math.Truncate((m_rcData.Width - (e.Location.X - m_rcData.Left)) / itemWidth));
-                // Inside the margins the index can leave the list; clamping maps the right margin
-                // to index 0 and the left margin to the last item.
-                if (itemIndex < 0) itemIndex = 0;
-                if (itemIndex >= m_trendCurve.ValidItems.Count) itemIndex = m_trendCurve.ValidItems.Count - 1;
+                lock (m_trendCurve.SyncRoot) {
+                    if (!m_trendCurve.HasValidItems) return;
+                    float itemWidth = m_rcData.Width / m_trendCurve.ValidItems.Count;
+                    int itemIndex = Convert.ToInt32(Math.Truncate((m_rcData.Width - (e.Location.X - m_rcData.Left)) / itemWidth));
+                    // Inside the margins the index can leave the list; clamping maps the right margin
+                    // to index 0 and the left margin to the last item.
+                    if (itemIndex < 0) itemIndex = 0;
+                    if (itemIndex >= m_trendCurve.ValidItems.Count) itemIndex = m_trendCurve.ValidItems.Count - 1;
 
-                trendCurveItemValues.Item = m_trendCurve.ValidItems[itemIndex];
+                    trendCurveItemValues.Item = m_trendCurve.ValidItems[itemIndex];
+                }
                 // The panel and help cursor appear only while the curve reports itself valid.
                 trendCurveItemValues.Visible = m_trendCurve.IsValid;
                 Cursor = m_trendCurve.IsValid ? Cursors.Help : Cursors.Default;
