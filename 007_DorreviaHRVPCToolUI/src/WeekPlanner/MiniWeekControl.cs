@@ -123,6 +123,15 @@ namespace Dorrevia.HRV.PCToolUI.WeekPlanner
 			{
 				components.Dispose();
 			}
+			if (disposing)
+			{
+				m_timerClickUpdate.Stop();
+				m_timerClickUpdate.Dispose();
+				m_penGrid.Dispose();
+				m_brushFont.Dispose();
+				m_brushHourMark.Dispose();
+				m_brushHourMarkValue.Dispose();
+			}
 			base.Dispose(disposing);
 		}
 		#endregion
