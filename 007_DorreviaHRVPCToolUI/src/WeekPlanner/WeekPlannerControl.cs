@@ -309,7 +309,8 @@ namespace Dorrevia.HRV.PCToolUI.WeekPlanner
             int leftY = m_frameOffsetX + m_iconColumnWidth + (m_hourColumnWidth * hourOnTimescale);
 
             Color c = Color.FromArgb(0, 102, 179);
-            gdi.FillRectangle(new SolidBrush(c), leftY + 2, upperX + 2, m_hourColumnWidth - 4, m_rowHeight - 4);
+            using (SolidBrush brush = new SolidBrush(c))
+                gdi.FillRectangle(brush, leftY + 2, upperX + 2, m_hourColumnWidth - 4, m_rowHeight - 4);
 
             if (hmo.Type != HourMarkType.Empty)
             {
@@ -318,7 +319,7 @@ namespace Dorrevia.HRV.PCToolUI.WeekPlanner
                 // subY itself centre the number horizontally and vertically in the cell.
                 int subX = m_hourColumnWidth - Convert.ToInt32(strSize.Width);
                 int subY = (m_rowHeight / 2) - Convert.ToInt32(strSize.Height / 2);
-                gdi.DrawString(hmo.Value.ToString(), m_fontHourTextBold, new SolidBrush(Color.White), leftY + (subX / 2), upperX + subY);
+                gdi.DrawString(hmo.Value.ToString(), m_fontHourTextBold, Brushes.White, leftY + (subX / 2), upperX + subY);
             }
         }
 
@@ -379,6 +380,7 @@ namespace Dorrevia.HRV.PCToolUI.WeekPlanner
                 if (textMeter > 24)
                     textMeter = 1;
             }
+            p.Dispose();
             
             //draw row icons and texts
             for (int h = 0; h < m_rowCount; h++)
@@ -459,6 +461,7 @@ namespace Dorrevia.HRV.PCToolUI.WeekPlanner
             }
 
             gdi.DrawImage(HRVIcon, rec, 0, 0, HRVIcon.Width, HRVIcon.Height, GraphicsUnit.Pixel, att);            
+            att.Dispose();
         }
 
         /// <summary>
@@ -548,6 +551,7 @@ namespace Dorrevia.HRV.PCToolUI.WeekPlanner
 
             // Cancel gets new attributes without a colour key, so only the hover and press tint
             // applies to it.
+            att.Dispose();
             att = new ImageAttributes();
             if (m_listMouseOverIcon[m_rowCount+1] == true)
             {                
@@ -566,6 +570,7 @@ namespace Dorrevia.HRV.PCToolUI.WeekPlanner
             }
 
             gdi.DrawImage(saveIcon, rec, 0, 0, saveIcon.Width, saveIcon.Height, GraphicsUnit.Pixel, att);  
+            att.Dispose();
         }
 
         /// <summary>

@@ -219,6 +219,7 @@ namespace Dorrevia.HRV.PCToolUI.WeekPlanner
                 imgAttr.SetColorMatrix(colorMatrix, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
             }
             gdi.DrawImage(icon, rectIcon, 0, 0, icon.Width, icon.Height, GraphicsUnit.Pixel, imgAttr);
+            imgAttr.Dispose();
 
             // A caption holds several lines separated by '|', and each piece is drawn as its own
             // line.
@@ -273,6 +274,7 @@ namespace Dorrevia.HRV.PCToolUI.WeekPlanner
                 imgAttr.SetColorMatrix(colorMatrix, ColorMatrixFlag.Default, ColorAdjustType.Bitmap);
             }
             gdi.DrawImage(icon, rectIcon, 0, 0, icon.Width, icon.Height, GraphicsUnit.Pixel, imgAttr);
+            imgAttr.Dispose();
 
             string[] lines = new string[0];
             switch (state)
@@ -407,6 +409,7 @@ namespace Dorrevia.HRV.PCToolUI.WeekPlanner
                 }
             }
             m_mouseDownIconIndex = -1;
+            Invalidate();
         }
 
         /// <summary>
