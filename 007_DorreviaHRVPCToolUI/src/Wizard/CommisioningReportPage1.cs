@@ -106,7 +106,7 @@ namespace Dorrevia.HRV.PCToolUI.Wizard
                 // With no stored company the select and remove entries are left out, so the strip
                 // shows only the add entry until AddMenuItem_Click attaches them after the first
                 // save.
-                if(GetCompaniesFromSettings().Count > 0)
+                if(GetCompaniesFromSettings()?.Count > 0)
                 {
                     #region create menu strip
                     chooseCompanyMenuStrip.Items.Add(getCompany);
