@@ -56,6 +56,7 @@ namespace Dorrevia.HRV.PCToolUI.Wizard
             m_timer.Interval = 500;
             m_timer.Enabled = true;
             m_timer.Start();
+            this.Disposed += (s, e) => { m_timer.Stop(); m_timer.Dispose(); };
         }
 
         /// <summary>
@@ -91,6 +92,7 @@ namespace Dorrevia.HRV.PCToolUI.Wizard
             // control's current size.
             Rectangle rect = new Rectangle(0, 0, 31,31);
             gdi.DrawImage(bmp, rect, 0,0,bmp.Width, bmp.Height, GraphicsUnit.Pixel, attr);
+            attr.Dispose();
         }
 
         void SetPics()
