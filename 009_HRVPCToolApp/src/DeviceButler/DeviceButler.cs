@@ -172,7 +172,7 @@ namespace HRVPCToolApp.DeviceButler
                 // The offline list is searched by reference, because DeviceInfoPersist does not
                 // override Equals. The stored list removes the matched entry, and an unknown
                 // serial leaves both lists and the saved file unchanged.
-                m_offlineDevices.Remove(device);
+                m_offlineDevices.Remove(deviceToRemove);
                 m_devices.Remove(deviceToRemove);
 
                 Set("Devices", m_devices);
