@@ -400,7 +400,10 @@ namespace HRVPCToolApp
                         break;
                     case _AboutSysMenuID:
                         {
-                            (new AboutDialog()).ShowDialog();
+                            using (AboutDialog aboutDialog = new AboutDialog())
+                            {
+                                aboutDialog.ShowDialog();
+                            }
                         }
                         break;
                 }
@@ -524,7 +527,7 @@ namespace HRVPCToolApp
                                 {
                                     m_forcedApplicationExit = true;
                                     Close();
-                                    break;
+                                    return;
                                 }
                         }
                     }
