@@ -402,6 +402,7 @@ namespace HRVPCToolApp
         {
             OfflineDevicesForm form = new OfflineDevicesForm();
             form.ShowDialog(this);
+            form.Dispose();
             btnOfflineButtons.Text = String.Format(strings.Common.OfflineHRVDevices_Button, DeviceButler.DeviceButler.Instance.OfflineDevices.Count);
             if (DeviceButler.DeviceButler.Instance.OfflineDevices.Count == 0)
                 btnOfflineButtons.Enabled = false;
@@ -428,6 +429,7 @@ namespace HRVPCToolApp
                         listviewItem.Text = DeviceButler.DeviceButler.Instance.GetDevice(listviewItem.DeviceInfo.CCMSerialNumber).DeviceName + " - " + DeviceSettingsMgr.Instance.GetName(listviewItem.DeviceInfo);
                         DeviceButler.DeviceButler.Instance.SetDeviceName(device);
                     }
+                    form.Dispose();
                 }
             }
         }

@@ -81,10 +81,13 @@ namespace HRVPCToolApp.DeviceButler
         private void btnName_Click(object sender, EventArgs e)
         {
             DeviceInfoPersist device = (DeviceInfoPersist)lbDevices.SelectedItem;
-            if (new DeviceNameForm(device).ShowDialog(this) == DialogResult.OK)
+            using (DeviceNameForm form = new DeviceNameForm(device))
             {
-                DeviceButler.Instance.SetDeviceName(device);
-                FillList();
+                if (form.ShowDialog(this) == DialogResult.OK)
+                {
+                    DeviceButler.Instance.SetDeviceName(device);
+                    FillList();
+                }
             }
         }
 
