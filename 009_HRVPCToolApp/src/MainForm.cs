@@ -510,7 +510,11 @@ namespace HRVPCToolApp
                         && (DeviceMgr.Current.SystemStatus.AirDialConnected.Value == YesNoStatus.No)
                         && (DeviceMgr.Current.SystemStatus.CcConnected.Value == YesNoStatus.No))
                     {
-                        DialogResult wdgRsp = Dialog.ShowCentered(new WaitingForCcOrAirDialControl());
+                        DialogResult wdgRsp;
+                        using (WaitingForCcOrAirDialControl waitingControl = new WaitingForCcOrAirDialControl())
+                        {
+                            wdgRsp = Dialog.ShowCentered(waitingControl);
+                        }
                         switch (wdgRsp)
                         {
                             case DialogResult.Abort:

@@ -162,10 +162,13 @@ namespace HRVPCToolApp
         /// </summary>
         protected override void Dispose(bool disposing)
         {
-            // Only the designer container is released here. The event handlers are detached by the
-            // exit paths above.
+            // The designer container is released here, and the event handlers are detached again
+            // in case the form closed without passing through the exit paths above.
             if (disposing)
             {
+                DeviceMgr.Current.SystemStatus.CcConnected.ValueChanged -= new DataPointValueChangedEventHandler(CcConnected_ValueChanged);
+                DeviceMgr.Current.SystemStatus.AirDialConnected.ValueChanged -= new DataPointValueChangedEventHandler(AirDialConnected_ValueChanged);
+                DeviceMgr.Current.CommunicationError -= new Device.CommunicationErrorEventHandler(Current_CommunicationError);
                 if (components != null)
                 {
                     components.Dispose();
