@@ -172,6 +172,29 @@ namespace HRVPCToolApp.Tests
             }
         }
 
+        [Fact]
+        public void HumidityAlarmFollowsTheHumidity()
+        {
+            var unit = m_fixture.Unit;
+            byte[] humidity = unit.Get(1, 5232);
+            using (var device = new Device())
+            {
+                device.Open(DeviceAddress.FromIPAddress(AppFixture.Address));
+                try
+                {
+                    unit.Set(1, 5232, 230);
+                    Assert.True(WaitFor(() => device.SystemStatus.HumidityAlarm.Value == YesNoStatus.Yes));
+                    unit.Set(1, 5232, 128);
+                    Assert.True(WaitFor(() => device.SystemStatus.HumidityAlarm.Value == YesNoStatus.No));
+                }
+                finally
+                {
+                    device.Close();
+                    unit.Set(1, 5232, humidity);
+                }
+            }
+        }
+
         private static bool WaitFor(Func<bool> condition)
         {
             for (int i = 0; i < 600 && !condition(); i++)

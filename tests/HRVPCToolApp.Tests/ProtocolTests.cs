@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using Dorrevia.HRV.Driver;
 using Dorrevia.HRV.Driver.CCM;
@@ -94,6 +95,41 @@ namespace HRVPCToolApp.Tests
             Assert.Equal(maxAttempts, channel.Opens);
             Assert.Equal("0104281400", HexEncoding.ToString(channel.LastRequest, 0, 5));
             Assert.Equal(63, channel.LastRequest.Length);
+        }
+
+        [Fact]
+        public void ByteFieldWithNewContentsIsAChange()
+        {
+            ScriptedChannel channel = new ScriptedChannel { ReadTimeout = 200 };
+            foreach (byte last in new byte[] { 3, 4 })
+            {
+                byte[] reply = new byte[63];
+                reply[0] = 3; reply[1] = 1; reply[2] = 2; reply[3] = last;
+                channel.Replies.Enqueue(reply);
+            }
+            IParameter parameter = Find(0, 6000);
+            int changes = 0;
+            parameter.ValueChanged += (p, validChanged) => changes++;
+            channel.Open();
+
+            new Protocol(channel, 1).ReadParameter(parameter);
+            new Protocol(channel, 1).ReadParameter(parameter);
+
+            Assert.Equal("[1, 2, 4] / [01, 02, 04]", parameter.GetFormattedValue());
+            Assert.Equal(2, changes);
+        }
+
+        [Fact]
+        public void AverageResponseTimeIsTheMeanOfAllReads()
+        {
+            ParameterStatistics statistics = Find(1, 5160).Statistics;
+            MethodInfo readOk = typeof(ParameterStatistics).GetMethod("ReadOk", BindingFlags.Instance | BindingFlags.NonPublic);
+            foreach (int milliseconds in new[] { 10, 20, 60 })
+            {
+                readOk.Invoke(statistics, new object[] { TimeSpan.FromMilliseconds(milliseconds) });
+            }
+
+            Assert.Equal(30, statistics.ReadResponseTimeAvg);
         }
 
         /// <summary>A channel that answers each written frame with the next scripted reply.</summary>

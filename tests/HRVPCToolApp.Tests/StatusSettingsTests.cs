@@ -131,7 +131,10 @@ namespace HRVPCToolApp.Tests
                 using (Form form = ShowDialogControl(dialogType))
                 {
                     Controls<ValueComboBox>(form).Single().SetSelectedValue(23);
-                    Controls<RoundButtonControl>(form).Single(b => b.Name == "btnOK").PerformClick();
+                    RoundButtonControl ok = Controls<RoundButtonControl>(form).Single(b => b.Name == "btnOK");
+                    ok.PerformClick();
+                    // Until the write is done OK takes no second click.
+                    Assert.False(ok.Enabled);
                     WaitFor(() => form.DialogResult == DialogResult.OK);
 
                     Assert.Equal(2300, m_unit.Store.ReadInt16(1, number));

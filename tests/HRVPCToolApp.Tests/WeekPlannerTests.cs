@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using DeviceStandIn;
 using Dorrevia.HRV.Driver;
+using Dorrevia.HRV.Driver.Data;
 using Dorrevia.HRV.PCTool;
 using Dorrevia.HRV.PCTool.WeekProgram;
 using Dorrevia.HRV.PCToolUI;
@@ -61,6 +62,24 @@ namespace HRVPCToolApp.Tests
             int[] program = new WeekProgramCalcEngine(home, shower, cook, heating, boost).CalculateDayProgram();
 
             Assert.Equal(step, program[checkedHour]);
+        }
+
+        /// <summary>A w2 unit turns flow into a step through its own pressure curve.</summary>
+        [Fact]
+        public void W2UnitStepFollowsItsPressureCurve()
+        {
+            int[] home = new int[24], shower = new int[24], cook = new int[24], heating = new int[24], boost = new int[24];
+            cook[18] = 1;
+            DeviceMgr.Current.DeviceInfo.ManualSetUnitID(UnitID.w2);
+            try
+            {
+                int[] program = new WeekProgramCalcEngine(home, shower, cook, heating, boost).CalculateDayProgram();
+                Assert.Equal(56, program[18]);
+            }
+            finally
+            {
+                DeviceMgr.Current.DeviceInfo.ManualSetUnitID(UnitID.a3);
+            }
         }
 
         /// <summary>

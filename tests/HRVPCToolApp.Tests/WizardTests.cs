@@ -103,6 +103,28 @@ namespace HRVPCToolApp.Tests
             }
         }
 
+        [Fact]
+        public void CustomerPageFillsItsFieldsPastAnUnreadableCompany()
+        {
+            var settings = (System.Configuration.ApplicationSettingsBase)typeof(CommisioningReportPage1).Assembly
+                .GetType("Dorrevia.HRV.PCToolUI.Properties.Settings").GetProperty("Default").GetValue(null);
+            string companies = (string)settings["Companies"];
+            CommissioningReport.Current.CustomerName = "Anna Customer";
+            try
+            {
+                settings["Companies"] = "Broken\t";
+                using (CommisioningReportPage1 page = new CommisioningReportPage1())
+                {
+                    page.InitializePageData();
+                    Assert.Equal("Anna Customer", page.Controls.Find("txtCustomerName", true)[0].Text);
+                }
+            }
+            finally
+            {
+                settings["Companies"] = companies;
+            }
+        }
+
         private static Control ShownPage(WizardMainControl wizard)
         {
             return wizard.Controls.OfType<UserControl>().Single(page => page.Visible);
