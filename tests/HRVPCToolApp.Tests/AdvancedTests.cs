@@ -14,7 +14,7 @@ using ZWaveFunctions = Dorrevia.HRV.PCToolUI.Advanced.ZWaveFunctions;
 
 namespace HRVPCToolApp.Tests
 {
-    /// <summary>Advanced tab (issue 10): alarm log, bypass, boost, night cooling and Z-Wave, against the stand-in.</summary>
+    /// <summary>Advanced tab: alarm log, bypass, boost, night cooling and Z-Wave, against the stand-in.</summary>
     [Collection("App")]
     public class AdvancedTests : IDisposable
     {

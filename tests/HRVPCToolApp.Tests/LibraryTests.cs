@@ -17,7 +17,7 @@ using Xunit;
 
 namespace HRVPCToolApp.Tests
 {
-    /// <summary>Library calls that no screen uses (issue 14).</summary>
+    /// <summary>Library calls that no screen uses.</summary>
     [Collection("App")]
     public class LibraryTests
     {

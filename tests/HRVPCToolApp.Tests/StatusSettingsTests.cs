@@ -16,7 +16,7 @@ using Xunit;
 
 namespace HRVPCToolApp.Tests
 {
-    /// <summary>Status and Settings tabs (issue 7), against the stand-in.</summary>
+    /// <summary>Status and Settings tabs, against the stand-in.</summary>
     [Collection("App")]
     public class StatusSettingsTests : IDisposable
     {

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace HRVPCToolApp.Tests
 {
-    /// <summary>The USB HID channel (issue 5); no USB unit exists here.</summary>
+    /// <summary>The USB HID channel; no USB unit exists here.</summary>
     [Collection("App")]
     public class UsbTests
     {

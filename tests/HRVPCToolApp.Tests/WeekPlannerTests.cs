@@ -16,7 +16,7 @@ using Xunit;
 
 namespace HRVPCToolApp.Tests
 {
-    /// <summary>Week planner tab (issue 8), against the stand-in (an a3 unit).</summary>
+    /// <summary>Week planner tab, against the stand-in (an a3 unit).</summary>
     [Collection("App")]
     public class WeekPlannerTests : IDisposable
     {
