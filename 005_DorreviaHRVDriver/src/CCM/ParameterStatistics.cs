@@ -171,7 +171,6 @@ namespace Dorrevia.HRV.Driver.CCM
 		{
 			private int m_count;
 			private double m_avg;
-			private double m_lastValue;
 
 			/// <summary>
 			/// Gets number of additions performed by the calculator.
@@ -206,7 +205,6 @@ namespace Dorrevia.HRV.Driver.CCM
 				{
 					m_avg = m_avg - (m_avg / m_count) + (value / m_count);
 				}
-				m_lastValue = value;
 			}
 
 			/// <summary>
