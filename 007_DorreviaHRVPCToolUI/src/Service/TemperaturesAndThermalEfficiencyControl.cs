@@ -76,7 +76,6 @@ namespace Dorrevia.HRV.PCToolUI.Service
         private DataPointLabel lblTemperatureBeforeAfterHeaterWaterValue;
         private DataPointLabel lblTemperatureAfterAfterHeaterWaterValue;
         private DataPointLabel lblAfterHeaterWaterActiveValue;
-        private bool statusSubscribed;
 
         /// <summary>
         /// Only builds the layout. Nothing here touches DeviceMgr, so the control can be
@@ -124,7 +123,6 @@ namespace Dorrevia.HRV.PCToolUI.Service
             DeviceMgr.Current.SystemStatus.GeothermalSurfaceStatus.ValueChanged += new DataPointValueChangedEventHandler(Status_ValueChanged);
             DeviceMgr.Current.SystemStatus.ElectricAfterheaterStatus.ValueChanged += new DataPointValueChangedEventHandler(Status_ValueChanged);
             DeviceMgr.Current.SystemStatus.WaterAfterheaterStatus.ValueChanged += new DataPointValueChangedEventHandler(Status_ValueChanged);
-            statusSubscribed = true;
 
             // Safe to call with null and false because the handler never reads its parameters.
             // Without this call, the labels would keep their designer Enabled state until the
@@ -197,13 +195,12 @@ namespace Dorrevia.HRV.PCToolUI.Service
             {
                 components.Dispose();
             }
-            if (disposing && statusSubscribed && DeviceMgr.Current != null)
+            if (disposing)
             {
                 DeviceMgr.Current.SystemStatus.ElectricPreheaterStatus.ValueChanged -= new DataPointValueChangedEventHandler(Status_ValueChanged);
                 DeviceMgr.Current.SystemStatus.GeothermalSurfaceStatus.ValueChanged -= new DataPointValueChangedEventHandler(Status_ValueChanged);
                 DeviceMgr.Current.SystemStatus.ElectricAfterheaterStatus.ValueChanged -= new DataPointValueChangedEventHandler(Status_ValueChanged);
                 DeviceMgr.Current.SystemStatus.WaterAfterheaterStatus.ValueChanged -= new DataPointValueChangedEventHandler(Status_ValueChanged);
-                statusSubscribed = false;
             }
             base.Dispose(disposing);
         }

@@ -25,7 +25,6 @@ namespace Dorrevia.HRV.PCToolUI.Status {
 
     public class StatusIconsControl : UserControl {
         private IContainer        components;
-        private bool              handlersAttached;
         private FlowLayoutPanel   flowLayoutPanel1;
         /// <summary>
         /// Shown whenever the alarm icon is hidden; see ShowAlarm.
@@ -57,7 +56,6 @@ namespace Dorrevia.HRV.PCToolUI.Status {
             // Suspending the flow panel lets the many visibility changes below be arranged
             // together at ResumeLayout instead of after each one.
             flowLayoutPanel1.SuspendLayout();
-            handlersAttached = true;
             DeviceMgr.Current.SystemStatus.AlarmActive.ValueChanged       += AlarmActive_ValueChanged;
             // The manual call with validChanged false applies the current value; without it the
             // icon keeps its designer state until the device next reports a change.
@@ -310,8 +308,7 @@ namespace Dorrevia.HRV.PCToolUI.Status {
             if (disposing && (components != null)) {
                 components.Dispose();
             }
-            if (disposing && handlersAttached) {
-                handlersAttached = false;
+            if (disposing) {
                 DeviceMgr.Current.SystemStatus.AlarmActive.ValueChanged -= AlarmActive_ValueChanged;
                 DeviceMgr.Current.SystemStatus.RunMode.ValueChanged -= RunMode_ValueChanged;
                 DeviceMgr.Current.SystemStatus.DefrostActive.ValueChanged -= DefrostActive_ValueChanged;
