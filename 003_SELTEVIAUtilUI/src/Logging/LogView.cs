@@ -87,6 +87,8 @@ namespace SELTEVIA.UtilUI.Logging
                 m_starting = false;
                 var form = new LogViewForm();
                 form.Text = m_text;
+                // Reading Handle creates the window, so Show and Close can BeginInvoke on the
+                // form before ShowDialog runs.
                 var handle = form.Handle;
                 m_logViewForm = form;
             }

@@ -169,9 +169,9 @@ namespace HRVPCToolApp.DeviceButler
 
             if (deviceToRemove != null)
             {
-                // The offline list is searched by reference, because DeviceInfoPersist does not
-                // override Equals. The stored list removes the matched entry, and an unknown
-                // serial leaves both lists and the saved file unchanged.
+                // Both lists remove the matched stored entry, by reference, because
+                // DeviceInfoPersist does not override Equals. An unknown serial leaves both lists
+                // and the saved file unchanged.
                 m_offlineDevices.Remove(deviceToRemove);
                 m_devices.Remove(deviceToRemove);
 
