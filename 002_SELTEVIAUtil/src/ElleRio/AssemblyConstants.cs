@@ -22,7 +22,7 @@ namespace ElleRio
 
 		internal const string AssemblyTrademark = "";
 
-		internal static System.DateTime BuildTime { get { return System.DateTime.SpecifyKind(System.DateTime.ParseExact("WCNOWUTC=%Y-%m-%d %H:%M:%S$", "yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture), System.DateTimeKind.Utc); } }
+		internal static System.DateTime BuildTime { get { return System.DateTime.SpecifyKind(System.DateTime.ParseExact("2014-08-30 15:20:14", "yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture), System.DateTimeKind.Utc); } }
 
 		internal static System.DateTime LatestRevisionTime { get { return System.DateTime.SpecifyKind(System.DateTime.ParseExact("2014-08-30 15:20:14", "yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture), System.DateTimeKind.Utc); } }
 

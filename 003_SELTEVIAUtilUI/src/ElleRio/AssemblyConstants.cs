@@ -20,7 +20,7 @@ namespace ElleRio
         internal const string AssemblyTrademark = "";
 
         internal static DateTime BuildTime {
-            get { return DateTime.SpecifyKind(DateTime.ParseExact("WCNOWUTC=%Y-%m-%d %H:%M:%S$", "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture), DateTimeKind.Utc); } }
+            get { return DateTime.SpecifyKind(DateTime.ParseExact("2014-08-30 15:20:14", "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture), DateTimeKind.Utc); } }
 
         internal static DateTime LatestRevisionTime {
             get { return DateTime.SpecifyKind(DateTime.ParseExact("2014-08-30 15:20:14", "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture), DateTimeKind.Utc); } }
