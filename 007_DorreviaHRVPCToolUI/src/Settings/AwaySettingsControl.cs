@@ -138,9 +138,9 @@ namespace Dorrevia.HRV.PCToolUI.Settings
             
             // min date in .NET is 01-01-0001. min date in hrv is 01-01-2000. date must be > current
             // so it is safe set the .NET min date limit to 01-01-2000.
-            startDate.MinDate = DateTime.MinValue; 
+            startDate.MinDate = new DateTime(2000, 1, 1);
             startDate.MaxDate = DateTimePicker.MaximumDateTime;
-            endDate.MinDate = DateTime.MinValue;
+            endDate.MinDate = new DateTime(2000, 1, 1);
             endDate.MaxDate = DateTimePicker.MaximumDateTime;
 
             if (Dorrevia.HRV.PCTool.DeviceMgr.Current.SystemStatus.AwayPeriodActiveOrPlanned.Value == YesNoStatus.Yes)
