@@ -97,6 +97,20 @@ namespace HRVPCToolApp.Tests
             }
         }
 
+        /// <summary>The bar lights the share of its rectangles that Value holds between Min and Max.</summary>
+        [Theory]
+        [InlineData(0, 0, 0)]
+        [InlineData(50, 75, 12)]
+        public void ProgressBarLightsTheValuesShare(double min, double value, int lit)
+        {
+            using (ProgressBarControl bar = new ProgressBarControl { Min = min, Max = 100, Value = value, Size = new System.Drawing.Size(200, 70) })
+            using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(bar.Width, bar.Height))
+            {
+                bar.DrawToBitmap(bitmap, bar.ClientRectangle);
+                Assert.Equal(lit, Enumerable.Range(0, 24).Count(i => bitmap.GetPixel(12 + 6 * i, 30).ToArgb() != System.Drawing.Color.LightGray.ToArgb()));
+            }
+        }
+
         /// <summary>A bypass switched on through Device is accepted as the unit then reports it (on a 514 unit, its actual bypass).</summary>
         [Fact]
         public void BypassWriteIsAcceptedAndShown()

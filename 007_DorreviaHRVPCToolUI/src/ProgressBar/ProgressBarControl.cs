@@ -89,8 +89,7 @@ namespace Dorrevia.HRV.PCToolUI.ProgressBar
         /// </summary>
         public double Min { get { return m_min; } set { m_min = value; } }
         /// <summary>
-        /// Only the span Max - Min enters the calculations; Value, the segment limits and MarkValue
-        /// are scaled as they stand, so they are counted from zero.
+        /// Value, the segment limits and MarkValue are counted from Min, over the span Max - Min.
         /// </summary>
         private double m_min;
 
@@ -145,7 +144,7 @@ namespace Dorrevia.HRV.PCToolUI.ProgressBar
         /// </summary>
         public double Value { get { return m_value; } set { m_value = value; } }
         /// <summary>
-        /// Rounded to the nearest rectangle index; at or above Max every rectangle is lit.
+        /// Rounded to the nearest number of lit rectangles; at or above Max every rectangle is lit.
         /// </summary>
         private double m_value;
 
@@ -201,7 +200,7 @@ namespace Dorrevia.HRV.PCToolUI.ProgressBar
             m_min = 0;
             m_max = 100;
             // With 24 rectangles the step is 100 / 24, about 4.17, so Segment1Value 25 maps to
-            // index 6, Segment2Value 100 to index 24 and Value 90 to index 22.
+            // index 6, Segment2Value 100 to index 24, and Value 90 lights 22 rectangles.
             m_value = 90;
             m_segment1Value = 25;
             m_segment2Value = 100;
@@ -250,7 +249,8 @@ namespace Dorrevia.HRV.PCToolUI.ProgressBar
                 Rectangle myRect = new Rectangle(xTrack, m_y_offset, rectWidth, rectHeight);
                 // GetRectangleBrush recomputes the zone limits for every rectangle it is asked
                 // about.
-                gdi.FillRectangle(this.GetRectangleBrush(i), myRect);
+                using (Brush brush = this.GetRectangleBrush(i))
+                    gdi.FillRectangle(brush, myRect);
             }
 
             // The left edge of the last rectangle, offset included: 10 + 23 * 6 = 148 with the
@@ -275,7 +275,7 @@ namespace Dorrevia.HRV.PCToolUI.ProgressBar
 
             // MarkValue 30 gives Math.Round(44.4) = 44, plus the offset 10, so x = 54. Math.Round
             // rounds halves to the even number.
-            int markPos = Convert.ToInt32((Math.Round(m_markValue * pixelsPercent)) + m_x_offset);
+            int markPos = Convert.ToInt32((Math.Round((m_markValue - m_min) * pixelsPercent)) + m_x_offset);
             // A vertical stem from 2 pixels above the rectangles up to m_y_offset - 15.
             gdi.DrawLine(p, markPos, m_y_offset - 2, markPos, m_y_offset - 15);
 
@@ -284,7 +284,7 @@ namespace Dorrevia.HRV.PCToolUI.ProgressBar
             // The scaled mark, without the offset, is compared with half of progressBarPixels,
             // found by integer division (74 by default). Past the middle the arm and arrow point
             // left, otherwise right; the default 44 goes right.
-            if (Math.Round(m_markValue * pixelsPercent) > (progressBarPixels / 2))
+            if (Math.Round((m_markValue - m_min) * pixelsPercent) > (progressBarPixels / 2))
             {
                 gdi.DrawLine(p, markPos, m_y_offset - 15, markPos - 10, m_y_offset - 15);
 
@@ -315,7 +315,7 @@ namespace Dorrevia.HRV.PCToolUI.ProgressBar
             // The mark text goes below the rectangles (23 pixels high), on the side the arrow
             // points to: starting at the stem, or ending at it past the middle.
             StringFormat markFormat = new StringFormat();
-            markFormat.Alignment = (Math.Round(m_markValue * pixelsPercent) > (progressBarPixels / 2)) ? StringAlignment.Far : StringAlignment.Near;
+            markFormat.Alignment = (Math.Round((m_markValue - m_min) * pixelsPercent) > (progressBarPixels / 2)) ? StringAlignment.Far : StringAlignment.Near;
             using (SolidBrush brush = new SolidBrush(m_markTextColor))
                 gdi.DrawString(m_markText, m_marTextFont, brush, markPos, m_y_offset + 25, markFormat);
             markFormat.Dispose();
@@ -330,24 +330,24 @@ namespace Dorrevia.HRV.PCToolUI.ProgressBar
             // default.
             double pixelsPercent = (m_max - m_min) / m_numberOfRectangles;
 
-            int progressPos = Convert.ToInt32(Math.Round(m_value / pixelsPercent));
+            int progressPos = Convert.ToInt32(Math.Round((m_value - m_min) / pixelsPercent));
             // Lights every rectangle at or above Max, whatever the rounding gives.
             if (m_value >= m_max)
             {
                 progressPos = m_numberOfRectangles;
             }
-            int seg1Pos = Convert.ToInt32(Math.Round(m_segment1Value / pixelsPercent));
-            int seg2Pos = Convert.ToInt32(Math.Round(m_segment2Value / pixelsPercent));
+            int seg1Pos = Convert.ToInt32(Math.Round((m_segment1Value - m_min) / pixelsPercent));
+            int seg2Pos = Convert.ToInt32(Math.Round((m_segment2Value - m_min) / pixelsPercent));
 
-            // Positions are zero-based and all tests use <=, so an index equal to a limit stays in
-            // the lower zone and is lit. By default indices 0 to 6 take zone 1, 7 to 22 zone 2,
-            // and 23 is unmarked. A Value of 0 still lights index 0.
-            if (position <= seg1Pos && position <= progressPos)
+            // Positions are zero-based: the first progressPos rectangles are lit, and an index
+            // equal to a zone limit stays in the lower zone. By default indices 0 to 6 take zone 1,
+            // 7 to 21 zone 2, and 22 and 23 are unmarked. A Value at Min lights none.
+            if (position <= seg1Pos && position < progressPos)
             {
                 col = 1;
             }
             else
-                if (position > seg1Pos && position <= seg2Pos && position <= progressPos)
+                if (position > seg1Pos && position <= seg2Pos && position < progressPos)
                 {
                     if (m_segments == SEGMENTS.SEGMENTS_3 || m_segments == SEGMENTS.SEGMENTS_2)
                     {
@@ -359,7 +359,7 @@ namespace Dorrevia.HRV.PCToolUI.ProgressBar
                     }
                 }
                 else
-                    if (position > seg2Pos && position <= progressPos)
+                    if (position > seg2Pos && position < progressPos)
                     {
                         // Only indices past seg2Pos get here; with the default seg2Pos of 24, none
                         // of indices 0 to 23 does.
@@ -379,7 +379,7 @@ namespace Dorrevia.HRV.PCToolUI.ProgressBar
                     }
                     else
                     {
-                        // Also reached for every index past progressPos.
+                        // Also reached for every index from progressPos on.
                         col = 0; ;
                     }
 
